@@ -15,42 +15,12 @@ namespace PlugIn
 	public partial class Form4 : Form
 	{
 		//==============================================================================
-		public struct Table_Scen_NRC_DIN 
-		{
-			/// <summary>
-			/// Printed in hex in the F9 dump.
-			/// </summary>
-			public UInt32 Num_ID;
-			public Output_Scen[] Tab_Output_Scen;
-		};
-		public struct Output_Scen 
-		{
-			public int Nb_Profils;
-				public Table_Sc Table_Sc;
-				public int indexMT_KO;
-		};
-		public struct Table_Sc
-		{
-			/// <summary>
-			/// Both arrays have G_Const_NbChannelInTab slots, indexed together.
-			/// </summary>
-			public int[] NumScen;
-			public int[] ValScen;
-		};
-		//---------------
-		public struct ClavierVirtuel
-		{
-			public bool Enabled;
-			public string Text;
-		};
 		/// <summary>
 		/// Eight entries, of which index 7 is skipped when the context menu is built.
 		/// </summary>
 		public ClavierVirtuel[] MyClavierVirtuel = new ClavierVirtuel[8];
 		//---------------
 		public int G_int_Nb_Prod_DIN = 0;
-
-		private System.ComponentModel.IContainer components = null;
 
 		//==============================================================================
 		public DialogResult StartForThisDevice(IDevice theDevice)
@@ -98,12 +68,6 @@ namespace PlugIn
 				Thread.CurrentThread.CurrentCulture = EnglishCulture;  // en-US
 				Thread.CurrentThread.CurrentUICulture = EnglishCulture;  // en-US
 			}
-			//---------------
-			Controls.Clear();
-			// Controls are rebuilt after the culture is chosen, so the English branch picks up
-			// en-US resources. Any setup of controls must come after this line, or it is lost with
-			// the cleared controls.
-			InitializeComponent();
 			//---------------
 			My_Table_Scen_NRC_DIN = new Table_Scen_NRC_DIN[5];
 			//---------------
@@ -153,6 +117,13 @@ namespace PlugIn
 						My_Table_Scen_NRC_DIN[i1].Tab_Output_Scen[i2].Table_Sc.ValScen[i3] = 0;
 					}
 				}
+			}
+			//---------------
+			Tab_Output_Scen_Prov = new Output_Scen[9];
+			for (int i2 = 0; i2 < 9; i2++)
+			{
+				Tab_Output_Scen_Prov[i2].Table_Sc.NumScen = new int[G_Const_NbChannelInTab];
+				Tab_Output_Scen_Prov[i2].Table_Sc.ValScen = new int[G_Const_NbChannelInTab];
 			}
 			//---------------
 			for (int i1 = 0; i1 < 7; i1++)

@@ -8,7 +8,6 @@ using EIBA.Interop.EtecHawk;
 using EIBA.Interop.EtecDOM;
 using EIBA.Hawk.Utils;
 
-using Hawk.Plugins.MyPlugIn.PlugIn;
 
 
 

@@ -41,6 +41,8 @@ namespace PlugIn
         };
         //
         public static ST_Scenario_IR[] Table_Scene_IR = new ST_Scenario_IR[16];
+        // Scenarios read by the upload (002), one entry per output
+        public static Output_Scen[] Tab_Output_Scen_Prov;
         //
         public struct ClavierVirtuel
         {

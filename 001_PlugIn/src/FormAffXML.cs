@@ -1638,7 +1638,7 @@ namespace PlugIn
                                 // The dependency count and list are filled only for type 1. Any
                                 // other type blanks both fields, so stale text from an earlier
                                 // value does not remain.
-                                if (MyParam.type == (XML.dt_type)1)
+                                if (MyParam.type == 1)
                                 {
                                     Nb_val = (XML.XML_Get_nombre_DependentParam_for_1_value(indexP, indexKO, indexPO, indexValP));
                                    

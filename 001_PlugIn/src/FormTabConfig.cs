@@ -180,7 +180,7 @@ namespace PlugIn
 			produit=XML.XML_Get_product(Form4.Tab_Produits[num_prod].indexXML);
 			lab_Pr_Design.Text =produit.description;
 			// on regle la combo box Voie et on la remplit
-			n = Form4.Tab_Produits[num_prod].nb_KO;
+			n = (Int16)Form4.Tab_Produits[num_prod].nb_KO;
 			lab_NbKO.Text = Convert.ToString(n);
 			if (n!=0)
 			{

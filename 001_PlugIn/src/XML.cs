@@ -1611,6 +1611,23 @@ namespace PlugIn
             return valeur;
         }
 
+        public static string XML_Get_Band_Version_Product(int index_Produit)
+        {
+            System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
+            System.Xml.XmlNodeList produits;
+            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            // "LLLL-UUUU": bornes de la version soft acceptee. Sans Band_Version, toutes.
+            string valeur = "0000-9999";
+            foreach (System.Xml.XmlNode node in produits)
+            {
+                if (node.Name == "Band_Version")
+                {
+                    valeur = node.Attributes.GetNamedItem("value").Value;
+                }
+            }
+            return valeur;
+        }
+
         public static string XML_Get_VersionSoft_ByIndex(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
