@@ -1044,7 +1044,7 @@ namespace PlugIn
         {
             // Disposing the form ends the ShowDialog call in StartForThisDevice. This instance
             // can't be shown again afterwards.
-            this.Dispose();
+            this.Close();
         }
 
         #endregion  b u t _ E x i t _ S c e n _ C l i c k

@@ -285,7 +285,7 @@ namespace PlugIn
 			}
 			else
 			{
-				Dispose();
+				Close();
 			}
 		}
 
@@ -759,7 +759,7 @@ namespace PlugIn
 					chemin = chemin + "\\" + "Events_PluGin.tmp";
 					File.Delete(chemin);
 					G_Str_Etape = "EXIT";
-					Dispose();
+					Close();
 				}
 			}
 		}

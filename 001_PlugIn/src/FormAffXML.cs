@@ -1303,7 +1303,7 @@ namespace PlugIn
         /// </summary>
         private void butTreeVC_Click(object sender, System.EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void folderBrowserDialog1_HelpRequest(object sender, System.EventArgs e)

@@ -273,7 +273,7 @@ namespace PlugIn
 			RetourDialogue1[3] = false;
 			
 			Visible = false;
-			Dispose();
+			Close();
 		}
 		
 		private void but_Dial_2_2_Click(object sender, System.EventArgs e)
@@ -284,7 +284,7 @@ namespace PlugIn
 			RetourDialogue1[3] = false;
 			
 			Visible = false;
-			Dispose();
+			Close();
 		}
 		private void but_Dial_1_1_Click(object sender, System.EventArgs e)
 		{
@@ -294,7 +294,7 @@ namespace PlugIn
 			RetourDialogue1[3] = false;
 			
 			Visible = false;
-			Dispose();
+			Close();
 		}
 		
 		private void but_Dial_3_1_Click(object sender, System.EventArgs e)
@@ -304,7 +304,7 @@ namespace PlugIn
 			RetourDialogue1[2] = false;
 			RetourDialogue1[3] = false;
 			Visible = false;
-			Dispose();
+			Close();
 		}
 		
 		private void but_Dial_3_2_Click(object sender, System.EventArgs e)
@@ -314,7 +314,7 @@ namespace PlugIn
 			RetourDialogue1[2] = true;
 			RetourDialogue1[3] = false;
 			Visible = false;
-			Dispose();
+			Close();
 		}
 		
 		private void but_Dial_3_3_Click(object sender, System.EventArgs e)
@@ -324,7 +324,7 @@ namespace PlugIn
 			RetourDialogue1[2] = false;
 			RetourDialogue1[3] = true;
 			Visible = false;
-			Dispose();
+			Close();
 		}
 		
 		private void checkBox_Dial1_CheckedChanged(object sender, System.EventArgs e)

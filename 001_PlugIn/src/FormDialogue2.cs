@@ -384,7 +384,7 @@ namespace PlugIn
 			FormDialogue2.RetourDialogue1[2]=false;
 			FormDialogue2.RetourDialogue1[3]=false;
 			this.Visible=false;
-			this.Dispose();			
+			this.Close();			
 		}
 
 		/// <summary>
@@ -400,7 +400,7 @@ namespace PlugIn
 				FormDialogue2.RetourDialogue1[2]=true;
 				FormDialogue2.RetourDialogue1[3]=false;
 				this.Visible=false;
-				this.Dispose();			
+				this.Close();			
 			} 
 			else 
 			{
@@ -416,7 +416,7 @@ namespace PlugIn
 			FormDialogue2.RetourDialogue1[2]=false;
 			FormDialogue2.RetourDialogue1[3]=false;
 			this.Visible=false;
-			this.Dispose();			
+			this.Close();			
 		}
 
 		private void but_Dial_3_1_Click(object sender, System.EventArgs e)
@@ -427,7 +427,7 @@ namespace PlugIn
 			FormDialogue2.RetourDialogue1[2]=false;
 			FormDialogue2.RetourDialogue1[3]=false;
 			this.Visible=false;
-			this.Dispose();			
+			this.Close();			
 		}
 
 		private void but_Dial_3_2_Click(object sender, System.EventArgs e)
@@ -438,7 +438,7 @@ namespace PlugIn
 			FormDialogue2.RetourDialogue1[2]=true;
 			FormDialogue2.RetourDialogue1[3]=false;
 			this.Visible=false;
-			this.Dispose();			
+			this.Close();			
 		}
 
 		/// <summary>
@@ -454,7 +454,7 @@ namespace PlugIn
 				FormDialogue2.RetourDialogue1[2]=false;
 				FormDialogue2.RetourDialogue1[3]=true;
 				this.Visible=false;
-				this.Dispose();			
+				this.Close();			
 			}
 			else 
 			{

@@ -1405,7 +1405,7 @@ namespace PlugIn
                 { PlugInSubs.Add_Histo("Sortie sans sauvegarde de lecture de la configuration", listView_Histo); }
                 else { PlugInSubs.Add_Histo("Exit upload without saving", listView_Histo); }
                 RAJ_TreeViewConfigPrincipale();
-                Dispose();
+                Close();
             }
         }
         //
@@ -1874,7 +1874,7 @@ namespace PlugIn
                 }
             }
             RAJ_TreeViewConfigPrincipale();
-            Dispose();
+            Close();
         }
         /// <summary>
         /// Rebuilds the caller's tree from rows 0 up to the first free row. A kind-2 row becomes a

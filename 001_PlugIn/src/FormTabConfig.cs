@@ -138,7 +138,7 @@ namespace PlugIn
 		private void but_sortie_Click(object sender, EventArgs e)
 		{
 			// close form
-			Dispose();
+			Close();
 		}
 		#endregion
 

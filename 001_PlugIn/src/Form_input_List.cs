@@ -89,7 +89,7 @@ namespace PlugIn
         void but_Dial_2_2_Click(object sender, EventArgs e)
         {
             NumeroRetour = 99;
-            this.Dispose();
+            this.Close();
         }
 
         //-------------------------------------------------
@@ -102,7 +102,7 @@ namespace PlugIn
             else
             NumeroRetour = 99;
 
-            this.Dispose();
+            this.Close();
         }
 
 #region DESIGNER ZONE
