@@ -764,7 +764,9 @@ namespace PlugIn
             MyForm_Progress.Show();
 
             // IsAlive is always true for the running thread, so the loop continues until the
-            // thread is ended from outside, for example by abort.
+            // thread is ended from outside, for example by abort; the window is disposed then.
+            try
+            {
             while (Thread.CurrentThread.IsAlive == true)
             {
                 Thread.Sleep(G_Const_Consomation);
@@ -816,7 +818,11 @@ namespace PlugIn
                 MyForm_Progress.Refresh();
                 
             }
+            }
+            finally
+            {
             MyForm_Progress.Dispose();
+            }
         }
 
         private void but_ValidModifParam_Click(object sender, EventArgs e)
@@ -1122,6 +1128,8 @@ namespace PlugIn
         public static void RAJ_TreeViewConfig(TreeView TV, BuildingProduits[] TabP)
         {
             TV.Nodes.Clear();
+            // Mono keeps the removed node as SelectedNode after Clear; .NET resets it to null.
+            TV.SelectedNode = null;
             TV.Refresh();
             int E_SizeRafraichissement, F;
             // Only slots below the first free index are shown.
