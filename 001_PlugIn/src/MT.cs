@@ -796,7 +796,7 @@ namespace PlugIn
                         // differs, the object is left unchanged.
                         if ((int)eCO.CommunicationObjectLength == l_ComObj_2Add.size - 1)
                         {
-                            eCO.Name = name;
+                            eCO.Name = ObjCom_Name;
 
                             // Descriptor bits are 0x80 update, 0x40 transmit, 0x10 write, 0x08
                             // read and 0x04 communication, with the low 2 bits giving priority.
@@ -838,7 +838,7 @@ namespace PlugIn
                     {
                         if ((int)eCO.CommunicationObjectLength == 8)
                         {
-                            eCO.Name = name;
+                            eCO.Name = ObjCom_Name;
 
                             eCO.UpdateEnabled = Convert.ToBoolean((l_ComObj_2Add.object_descriptor & 0x00000080) / 0x00000080);
                             eCO.TransmissionEnabled = Convert.ToBoolean((l_ComObj_2Add.object_descriptor & 0x00000040) / 0x00000040);

@@ -46,7 +46,9 @@ static class Harness
 
     /// <summary>
     /// While running, presses in turn the buttons whose texts are given, in the dialogs that open
-    /// over the forms open now. Returns the texts of the dialogs it answered.
+    /// over the forms open now; an answer "=text" types text into the dialog's text box, "#n" picks
+    /// the n-th line of its list. Returns
+    /// the texts of the dialogs it answered.
     /// </summary>
     public static List<string> Answering(Action run, params string[] buttons)
     {
@@ -55,13 +57,28 @@ static class Harness
         foreach (Form f in Application.OpenForms) before.Add(f);
         var queue = new Queue<string>(buttons);
         var timer = new Timer { Interval = 50 };
+        int ticks = 0;
         timer.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms)
             {
-                if (before.Contains(f) || !f.Visible || !f.Modal || queue.Count == 0) continue;
-                var button = Find(f, queue.Peek());
+                if (before.Contains(f) || !f.Visible || !f.Modal) continue;
+                // A dialog left unanswered for 10 s is closed, so a test fails instead of hanging.
+                if (++ticks > 200) { seen.Add("unanswered: " + Texts(f)); f.Close(); return; }
+                if (queue.Count == 0) continue;
+                if (queue.Peek().StartsWith("="))
+                {
+                    Find<TextBox>(f, null).Text = queue.Dequeue().Substring(1);
+                    return;
+                }
+                if (queue.Peek().StartsWith("#"))
+                {
+                    Find<ListBox>(f, null).SelectedIndex = int.Parse(queue.Dequeue().Substring(1));
+                    return;
+                }
+                var button = Find<Button>(f, queue.Peek());
                 if (button == null) continue;
+                ticks = 0;
                 seen.Add(Texts(f));
                 queue.Dequeue();
                 button.PerformClick();
@@ -74,12 +91,12 @@ static class Harness
         return seen;
     }
 
-    static Button Find(Control parent, string text)
+    static T Find<T>(Control parent, string text) where T : Control
     {
         foreach (Control c in parent.Controls)
         {
-            if (c is Button && c.Visible && c.Text == text) return (Button)c;
-            var inner = Find(c, text);
+            if (c is T && c.Visible && (text == null || c.Text == text)) return (T)c;
+            var inner = Find<T>(c, text);
             if (inner != null) return inner;
         }
         return null;
