@@ -184,4 +184,16 @@ public class ConfigurationTests
             Assert.Equal("TREE", form.G_Str_Etape);
         }
     }
+
+    [Fact]
+    public void The_form_handles_each_key_once_so_Esc_asks_once_and_F12_turns_debug_mode_on()
+    {
+        using (var form = Harness.Open(Harness.Sample()))
+        {
+            var dialogs = Harness.Answering(() => Harness.Call(form, "OnKeyDown", new KeyEventArgs(Keys.Escape)), "No", "No");
+            Assert.Single(dialogs);
+            Harness.Call(form, "OnKeyDown", new KeyEventArgs(Keys.F12));
+            Assert.Equal(1, Form4.FlagDebug);
+        }
+    }
 }
