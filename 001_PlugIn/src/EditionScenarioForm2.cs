@@ -1042,8 +1042,7 @@ namespace PlugIn
 
         private void but_Exit_Scen_Click(object sender, EventArgs e)
         {
-            // Disposing the form ends the ShowDialog call in StartForThisDevice. This instance
-            // can't be shown again afterwards.
+            // Closing the form ends the ShowDialog call in Mode_Edit_Scen.
             this.Close();
         }
 

@@ -81,7 +81,9 @@ static class Harness
                 ticks = 0;
                 seen.Add(Texts(f));
                 queue.Dequeue();
-                button.PerformClick();
+                // Clicked after this tick returns: under Mono the timer does not tick again while a
+                // tick runs, so a dialog the click opens could not be answered otherwise.
+                f.BeginInvoke(new Action(button.PerformClick));
                 return;
             }
         };
