@@ -247,7 +247,7 @@ namespace PlugIn
 			//---------------
 			int fuck;
 			// A result of 0 means loaded and 1 means the device is unknown. In the unknown case
-			// the form is disposed with no history entry and no selection.
+			// the form is closed with no history entry and no selection.
 			fuck = Initialisation_Form();
 			//---------------
 			if (fuck == 0)
@@ -583,7 +583,7 @@ namespace PlugIn
 		private void Form4_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Only the tree stage asks about saving. Exit_Plugin switches to "EXIT" before
-			// disposing, so this handler then does nothing.
+			// closing, so this handler then does nothing.
 			if (G_Str_Etape == "TREE")
 			{
 				Exit_Plugin(0);
@@ -751,7 +751,7 @@ namespace PlugIn
 						}
 					}
 				}
-				// The form is disposed only when Rep is 1. Setting G_Str_Etape to "EXIT" first
+				// The form is closed only when Rep is 1. Setting G_Str_Etape to "EXIT" first
 				// makes FormClosing and Exit_Plugin do nothing afterwards.
 				if (Rep == 1)
 				{

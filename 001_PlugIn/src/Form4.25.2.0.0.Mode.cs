@@ -1128,6 +1128,9 @@ namespace PlugIn
         {
             // Menu items are told apart by Name, "1" to "8". "3" uploads without rediscovery and
             // "4" with it; "8" just closes the menu.
+            // The menu is closed first: ItemClicked runs before it closes, and under Mono a menu
+            // whose item opened a modal dialog stays on screen afterwards.
+            contextMenuStrip1.Close();
             switch (e.ClickedItem.Name)
             {
                 case "1":

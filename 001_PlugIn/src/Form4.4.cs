@@ -660,6 +660,7 @@ namespace PlugIn
             panel_Legende.Left = 384;
             panel_Legende.Top = 28;
             panel_Legende.Visible = true;
+            panel_Legende.BringToFront();
             menuStrip1.Enabled = false;
             treeViewConfig.Enabled = false;
             G_Str_Etape = "AIDE";

@@ -1298,8 +1298,7 @@ namespace PlugIn
         }
 
         /// <summary>
-        /// The form has no control box, so this button is its visible close path. Dispose also
-        /// releases the components container.
+        /// The form has no control box, so this button is its visible close path.
         /// </summary>
         private void butTreeVC_Click(object sender, System.EventArgs e)
         {

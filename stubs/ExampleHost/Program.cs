@@ -21,6 +21,9 @@ namespace ExampleHost
         [STAThread]
         private static int Main(string[] args)
         {
+            // As the host does, an error in one of the plug-in's event handlers is reported and
+            // its dialog goes on.
+            Application.ThreadException += (s, e) => Console.Error.WriteLine("Plug-in error: " + e.Exception.Message);
             try
             {
                 var rest = new List<string>(args);
