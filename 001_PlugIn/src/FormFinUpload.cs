@@ -1368,7 +1368,7 @@ namespace PlugIn
         {
             // Exit without saving. On Yes, Form4.Tab_Produits is cleared, and rows 0 up to the
             // first free row of Form4.Tab_Produits_Provi are copied back into it. The main tree is
-            // then rebuilt and the form disposed. Scenario slot records are not written back on
+            // then rebuilt and the form closed. Scenario slot records are not written back on
             // this path.
             string[] RetourBoutons = new string[3];
             string[] MessageBulle = new string[3];
@@ -2268,7 +2268,7 @@ namespace PlugIn
                         {
                             if (Form4.Tab_Produits[IndexCible].Tab_KO[k + 1].CodeKO != Form4.Tab_Produits_UPLoad[i].Tab_KO[k + 1].CodeKO)
                             { Resu_KO = 1; }
-                            PlugInSubs.Replace_KO(ref Form4.Tab_Produits[i].Tab_KO[k + 1], Form4.Tab_Produits_UPLoad[IndexCible].Tab_KO[k + 1], false);
+                            PlugInSubs.Replace_KO(ref Form4.Tab_Produits[IndexCible].Tab_KO[k + 1], Form4.Tab_Produits_UPLoad[i].Tab_KO[k + 1], false);
                         }
                         if (Resu_KO == 1) { Form4.Tab_Produits_UPLoad[i].Status_New = true; }
                         else { Form4.Tab_Produits_UPLoad[i].Status_New = false; }

@@ -929,7 +929,10 @@ namespace PlugIn
             MyForm_Progress.Show();
             MyForm_Progress.TopMost = true;
             // IsAlive is always true for the running thread, so this loop only ends when the
-            // thread is aborted from UploadProcedure.
+            // thread is aborted from UploadProcedure; the window is disposed in the finally, since
+            // the abort skips the code after the loop (under Mono the window would stay on screen).
+            try
+            {
             while (Thread.CurrentThread.IsAlive)
             {
                 Thread.Sleep(100);
@@ -990,7 +993,11 @@ namespace PlugIn
                 }
                 Application.DoEvents();
             }
+            }
+            finally
+            {
             MyForm_Progress.Dispose();
+            }
         }
 
         public struct Table_Scen_NRC

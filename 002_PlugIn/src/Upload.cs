@@ -1077,7 +1077,10 @@ namespace PlugIn
             MyForm_Progress.TopMost = true;
 
             // The thread running this check is always alive, so the loop never ends by itself; it
-            // stops only when UploadProcedure calls Abort on the thread.
+            // stops only when UploadProcedure calls Abort on the thread. The abort skips the code
+            // after the loop, so the form is disposed in the finally (under Mono it would stay).
+            try
+            {
             while (Thread.CurrentThread.IsAlive)
             {
                 System.Threading.Thread.Sleep(100);
@@ -1143,7 +1146,11 @@ namespace PlugIn
                 // this call is what processes its window messages.
                 Application.DoEvents();
             }
+            }
+            finally
+            {
             MyForm_Progress.Dispose();
+            }
         }
 
         //==========================================================
