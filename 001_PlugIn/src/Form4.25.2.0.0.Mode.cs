@@ -179,7 +179,7 @@ namespace PlugIn
                                                 if ((Tab_Produits[i].Status_XML & 3) == 1)
                                                 {
                                                     // Ajouter les KO
-                                                    IndexKO = MT.MT_Ajouter_KO_In_BDD_MT(_theDevice, IndexParam, cpt + 1, Tab_Produits[i].Tab_KO[cpt + 1].CodeKO, 1);
+                                                    IndexKO = MT.MT_Ajouter_KO_In_BDD_MT(_theDevice, Tab_Produits[i].indexMT, cpt + 1, Tab_Produits[i].Tab_KO[cpt + 1].CodeKO, 1);
                                                 }
                                                 else
                                                 {
@@ -189,13 +189,13 @@ namespace PlugIn
                                                     // il n'existe dans XML qu'un seul KO et il est associé au Groupe;
                                                     // On ne touche pas à ce KO mais on ecrit l'adresse associée au groupe
                                                     // Les parametres affectés sont les paramètres 0 (Adresse Groupe) et 1 (Adresse Link)
-                                                    MT.MT_Put_Param(_theDevice, IndexParam, (128 << 10) | (IndexKO << 8) | (2));
+                                                    MT.MT_Put_Param(_theDevice, Tab_Produits[i].indexMT, (128 << 10) | (IndexKO << 8) | (2));
                                                     // Parameter addresses are packed as (128 << 10) |
                                                     // (IndexKO << 8) | slot, and MT_Put_Param takes the
                                                     // value before the address. For IndexKO = 2 the
                                                     // block base is 131072 + 512 = 131584, so slot 3 is
-                                                    // 131587. Slots 1, 2 and 3 receive CodeKO, the value
-                                                    // of IndexParam and the KO number cpt + 1. The slot
+                                                    // 131587. Slots 1, 2 and 3 receive CodeKO, the
+                                                    // product's indexMT and the KO number cpt + 1. The slot
                                                     // must stay below 256 and IndexKO below 512 or the
                                                     // fields overlap.
                                                     MT.MT_Put_Param(_theDevice, cpt + 1, (128 << 10) | (IndexKO << 8) | (3));
@@ -271,6 +271,7 @@ namespace PlugIn
                                         My_MT_Produit.Nbr_Channel_Produit = Tab_Produits[i].nb_KO;
                                         My_MT_Produit.Device_Model = Tab_Produits[i].device_model;
                                         My_MT_Produit.Status = Tab_Produits[i].Status_ETS;
+                                        My_MT_Produit.Version = Tab_Produits[i].Ver_Soft;
                                         int Index_MT = Tab_Produits[i].indexMT;
                                         int Index_XML2 = MT.MT_Ajout_NewProduct_In_BDD_MT(_theDevice, My_MT_Produit, Index_MT);
                                     }

@@ -173,6 +173,25 @@ public class ConfigurationTests
     }
 
     [Fact]
+    public void Saving_an_edited_product_keeps_the_records_of_its_other_channels_and_its_version()
+    {
+        var device = Harness.Sample();
+        // The sample's shutter actuator 0056C3D7: product slot 3, channels in KO slots 5 and 6.
+        object slotOfChannel2 = device.FindParameter(0x020602).Value, version = device.FindParameter(0x010305).Value;
+        using (var form = Harness.Open(device))
+        {
+            Select(form, 0x56C3D7, 0);
+            Params(form).Items[0].Selected = true;
+            Click(form, "but_Increment_Click");
+            Click(form, "but_ValidModifSlide_Click");
+            Harness.Call(form, "Mode_Save");
+        }
+        Assert.Equal(31, device.FindParameter(0x020524).Value);
+        Assert.Equal(slotOfChannel2, device.FindParameter(0x020602).Value);
+        Assert.Equal(version, device.FindParameter(0x010305).Value);
+    }
+
+    [Fact]
     public void No_product_can_be_added_past_the_product_limit()
     {
         using (var form = Harness.Open(Harness.Sample()))
