@@ -124,6 +124,8 @@ namespace PlugIn
 			{
 				Tab_Output_Scen_Prov[i2].Table_Sc.NumScen = new int[G_Const_NbChannelInTab];
 				Tab_Output_Scen_Prov[i2].Table_Sc.ValScen = new int[G_Const_NbChannelInTab];
+				// -1 marks an output the upload has not read (001 reads no scenes).
+				Tab_Output_Scen_Prov[i2].Table_Sc.NumScen[0] = -1;
 			}
 			//---------------
 			for (int i1 = 0; i1 < 7; i1++)

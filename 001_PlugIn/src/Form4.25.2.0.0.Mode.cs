@@ -790,10 +790,11 @@ namespace PlugIn
                             {
                                 for (int i = 0; i < NumProdAfter; i++)
                                 {
-                                    // Status_XML 64 marks a product not recognised. It is flagged,
+                                    // Status_XML 64 marks a product not recognised, 32 (002) one whose
+                                    // software version is outside its catalogue band. It is flagged,
                                     // reported by its 8-digit hex ID and removed from the uploaded
                                     // table before FormFinUpload sees it.
-                                    if (Tab_Produits_UPLoad[i].Status_XML == 64)
+                                    if (Tab_Produits_UPLoad[i].Status_XML == 64 || Tab_Produits_UPLoad[i].Status_XML == 32)
                                     {
                                         Tab_Produits_UPLoad[i].Status_Efface = true;
                                         string lib;
@@ -815,7 +816,8 @@ namespace PlugIn
                                         MyForm_Dialogue2.ShowDialog(this);
 
                                         // Effacer le produit inconnu de Tab_Produits_UPLoad avant le mergeage des produit
-                                        PlugInSubs.Efface_Produit_inTab(Tab_Produits_UPLoad, i);
+                                        // The next row moves into place: it is checked in its turn.
+                                        if (PlugInSubs.Efface_Produit_inTab(Tab_Produits_UPLoad, i) == 0) i--;
                                     }
                                 }
 

@@ -861,6 +861,7 @@ namespace PlugIn
                                     Form4.Tab_Produits_UPLoad[i].Status_ETS = (byte)(Form4.Tab_Produits_UPLoad[i].Status_ETS & ~2);
                                     Form4.Tab_Produits_UPLoad[i].Status_ETS |= 1;
                                     Flag_Modif = 1;
+                                    Recopie_Scen_Upload();
 
                                     StrID_Prod = Convert.ToString(Form4.Tab_Produits[0].ID_produit, 16);
                                     StrID_Prod = StrID_Prod.PadLeft(8, '0');
@@ -927,9 +928,9 @@ namespace PlugIn
                                     else { Form4.Tab_Produits_UPLoad[i].Status_New = false; }
                                     Form4.Tab_Produits_UPLoad[i].Status_Efface = false;
                                     Form4.Tab_Produits_UPLoad[i].Status_Modifie = true;
-                                    Form4.Tab_Produits[i].Status_New = false;
-                                    Form4.Tab_Produits[i].Status_Efface = false;
-                                    Form4.Tab_Produits[i].Status_Modifie = true;
+                                    Form4.Tab_Produits[k].Status_New = false;
+                                    Form4.Tab_Produits[k].Status_Efface = false;
+                                    Form4.Tab_Produits[k].Status_Modifie = true;
                                     Form4.Tab_Produits_UPLoad[i].Status_XML = (ushort)(Form4.Tab_Produits_UPLoad[i].Status_XML & ~2048); //2048
                                     Form4.Tab_Produits[k].Status_XML = (ushort)(Form4.Tab_Produits[k].Status_XML & ~2048); //2048
                                     Status &= ~8;
@@ -939,11 +940,12 @@ namespace PlugIn
                                     if (Form4.Tab_Produits_UPLoad[i].Status_ETS==0) {Form4.Tab_Produits_UPLoad[i].Status_ETS = 1;}
                                     Form4.Tab_Produits[k].Status_ETS = (byte)(Form4.Tab_Produits[k].Status_ETS & ~4);
                                     if (Form4.Tab_Produits[k].Status_ETS == 0) { Form4.Tab_Produits[k].Status_ETS = 1; }
-                                    StrID_Prod = Convert.ToString(Form4.Tab_Produits[i].ID_produit, 16);
+                                    StrID_Prod = Convert.ToString(Form4.Tab_Produits[k].ID_produit, 16);
                                     StrID_Prod = StrID_Prod.PadLeft(8, '0'); StrID_Prod = StrID_Prod.ToUpper();
                                     if (Form4.G_Language == "F") { PlugInSubs.Add_Histo("ID " + StrID_Prod + " : paramètres remplacés", listView_Histo); }
                                     else { PlugInSubs.Add_Histo("ID " + StrID_Prod + " : parameters remplaced", listView_Histo); }
                                     Flag_Modif = 1;
+                                    if (i == 0) Recopie_Scen_Upload();
                                 }
                                 else
                                 {
@@ -951,7 +953,7 @@ namespace PlugIn
                                     Form4.Tab_Produits_UPLoad[i].Status_ETS |= 4;
                                     Form4.Tab_Produits[k].Status_ETS |= 4;
                                     Flag_Modif = 1;
-                                    Form4.Tab_Produits[i].Status_Modifie = true;
+                                    Form4.Tab_Produits[k].Status_Modifie = true;
                                 }
                             }
                             else
@@ -2159,6 +2161,23 @@ namespace PlugIn
         }
 
         /// <summary>
+        /// The interface's scenes read by the upload (002) replace its scenario table, output by
+        /// output up to its channel count, and the next Save writes them. An output still marked
+        /// -1 was not read (001 reads no scenes) and is left as it is.
+        /// </summary>
+        private void Recopie_Scen_Upload()
+        {
+            for (int k = 0; k < Form4.Tab_Produits_UPLoad[0].nb_KO; k++)
+            {
+                if (Form4.Tab_Output_Scen_Prov[k].Table_Sc.NumScen[0] != -1)
+                {
+                    Array.Copy(Form4.Tab_Output_Scen_Prov[k].Table_Sc.NumScen, Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[k].Table_Sc.NumScen, Form4.G_Const_NbChannelInTab);
+                    Array.Copy(Form4.Tab_Output_Scen_Prov[k].Table_Sc.ValScen, Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[k].Table_Sc.ValScen, Form4.G_Const_NbChannelInTab);
+                    Form4.G_FlagSauvegarde_Scen_NRC_DIN = true;
+                }
+            }
+        }
+        /// <summary>
         /// Replaces the workspace with the read-back in one pass, relying on the Status_ETS values
         /// left by the comparison and by earlier clicks. Row 0 is handled separately. Read-back
         /// rows from 1 on are matched, added, or used to mark workspace rows as present, and
@@ -2248,6 +2267,7 @@ namespace PlugIn
                         { PlugInSubs.Add_Histo("ID " + MyStr + " : paramètres remplacés", listView_Histo); }
                         else{ PlugInSubs.Add_Histo("ID " + MyStr + " : parameters remplaced", listView_Histo); }
                     }
+                    Recopie_Scen_Upload();
                 }
                 i = 1;
                 for (; i < NbLigneUpload; i++)
@@ -2272,18 +2292,18 @@ namespace PlugIn
                         }
                         if (Resu_KO == 1) { Form4.Tab_Produits_UPLoad[i].Status_New = true; }
                         else { Form4.Tab_Produits_UPLoad[i].Status_New = false; }
-                        Form4.Tab_Produits_UPLoad[IndexCible].Status_Efface = false;
-                        Form4.Tab_Produits_UPLoad[IndexCible].Status_Modifie = true;
-                        Form4.Tab_Produits[i].Status_New = false;
-                        Form4.Tab_Produits[i].Status_Efface = false;
-                        Form4.Tab_Produits[i].Status_Modifie = true;
-                        Form4.Tab_Produits_UPLoad[IndexCible].Status_XML = (ushort)(Form4.Tab_Produits_UPLoad[IndexCible].Status_XML & ~2048);
-                        Form4.Tab_Produits[i].Status_XML = (ushort)(Form4.Tab_Produits[i].Status_XML & ~2048);
-                        Form4.Tab_Produits_UPLoad[IndexCible].Status_ETS = (byte)(Form4.Tab_Produits_UPLoad[IndexCible].Status_ETS & ~4);
-                        if (Form4.Tab_Produits_UPLoad[IndexCible].Status_ETS == 0) { Form4.Tab_Produits_UPLoad[0].Status_ETS = 1; }
-                        Form4.Tab_Produits[i].Status_ETS = (byte)(Form4.Tab_Produits[i].Status_ETS & ~4);
-                        if (Form4.Tab_Produits[i].Status_ETS == 0) { Form4.Tab_Produits[i].Status_ETS = 1; }
-                        MyStr = Convert.ToString(Form4.Tab_Produits[i].ID_produit, 16);
+                        Form4.Tab_Produits_UPLoad[i].Status_Efface = false;
+                        Form4.Tab_Produits_UPLoad[i].Status_Modifie = true;
+                        Form4.Tab_Produits[IndexCible].Status_New = false;
+                        Form4.Tab_Produits[IndexCible].Status_Efface = false;
+                        Form4.Tab_Produits[IndexCible].Status_Modifie = true;
+                        Form4.Tab_Produits_UPLoad[i].Status_XML = (ushort)(Form4.Tab_Produits_UPLoad[i].Status_XML & ~2048);
+                        Form4.Tab_Produits[IndexCible].Status_XML = (ushort)(Form4.Tab_Produits[IndexCible].Status_XML & ~2048);
+                        Form4.Tab_Produits_UPLoad[i].Status_ETS = (byte)(Form4.Tab_Produits_UPLoad[i].Status_ETS & ~4);
+                        if (Form4.Tab_Produits_UPLoad[i].Status_ETS == 0) { Form4.Tab_Produits_UPLoad[i].Status_ETS = 1; }
+                        Form4.Tab_Produits[IndexCible].Status_ETS = (byte)(Form4.Tab_Produits[IndexCible].Status_ETS & ~4);
+                        if (Form4.Tab_Produits[IndexCible].Status_ETS == 0) { Form4.Tab_Produits[IndexCible].Status_ETS = 1; }
+                        MyStr = Convert.ToString(Form4.Tab_Produits[IndexCible].ID_produit, 16);
                         MyStr = MyStr.PadLeft(8, '0'); MyStr = MyStr.ToUpper();
                         if (Form4.G_Language == "F")
                         { PlugInSubs.Add_Histo("ID " + MyStr + " : paramètres remplacés", listView_Histo); }

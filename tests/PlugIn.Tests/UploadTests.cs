@@ -8,27 +8,39 @@ using Xunit;
 public class UploadTests
 {
     [Fact]
-    public void Upload_reports_an_unknown_model_and_taking_the_read_configuration_applies_the_differences()
+    public void Upload_removes_unknown_models_and_taking_the_read_configuration_applies_and_saves_the_differences()
     {
         var device = Harness.Sample();
-        // One product record more, of a model the catalogue does not know (511, ID DEAD).
+        // Two product records more in a row, of models the catalogue does not know (511, IDs DEAD
+        // and BEEF), and the changed shutter listed after the dimmer, not in the project's order.
         var records = device.GetPropertyElements(0x33, 0x17);
-        records[0]++;
-        foreach (int b in new[] { 0x00, 0x00, 0xDE, 0xAD, 1, 0x00, 0x00, 0x00, 0x10, 0, 0xFF, 0x01, 0x00, 0 }) records.Add(b);
+        records[0] += 2;
+        foreach (int id in new[] { 0xDEAD, 0xBEEF })
+            foreach (int b in new[] { 0x00, 0x00, id >> 8, id & 0xFF, 1, 0x00, 0x00, 0x00, 0x10, 0, 0xFF, 0x01, 0x00, 0 }) records.Add(b);
+        var shutterRecord = records.Skip(1 + 2 * 14).Take(14).ToList();
+        for (int b = 0; b < 14; b++) { records[1 + 2 * 14 + b] = records[1 + 3 * 14 + b]; records[1 + 3 * 14 + b] = shutterRecord[b]; }
         using (var form = Harness.Open(device))
         {
             var dialogs = Harness.Answering(() => form.Mode_Upload(false),
-                "Yes", "OK", "Take the whole read configuration", "YES", "Save and exit");
+                "Yes", "OK", "OK", "Take the whole read configuration", "YES", "Save and exit");
 
             Assert.Contains("0000DEAD : Unknown device", dialogs[1]);
+            Assert.Contains("0000BEEF : Unknown device", dialogs[2]);
             Assert.Equal(0x0012A0F9u, Form4.Tab_Produits[0].ID_produit);
             var shutter = Form4.Tab_Produits.First(p => p.ID_produit == 0x0056C3D7);
             Assert.Equal(45, shutter.Tab_KO[1].Tab_Param.First(p => p.NumParam == 1).ValeurChoisie);
-            Assert.DoesNotContain(Form4.Tab_Produits, p => p.ID_produit == 0xDEAD);
+            Assert.Equal(1, shutter.Status_ETS);
+            Assert.DoesNotContain(Form4.Tab_Produits, p => p.ID_produit == 0xDEAD || p.ID_produit == 0xBEEF);
             var tree = Harness.Get<TreeView>(form, "treeViewConfig");
             Assert.Contains(tree.Nodes.Cast<TreeNode>(), n => n.Text == "Switch actuator 2ch_ID_009AE5BB");
             Assert.Equal("TREE", form.G_Str_Etape);
+
+            Harness.Call(form, "Mode_Save");
         }
+        // The shutter (product slot 3) is saved checked (status 1), and its channel 1 (KO slot 5)
+        // with parameter 1, travel time 30 in the project, 45 read.
+        Assert.Equal(1, device.FindParameter(0x010306).Value);
+        Assert.Equal(45, device.FindParameter(0x020524).Value);
     }
 
     [Fact]
