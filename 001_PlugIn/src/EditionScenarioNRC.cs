@@ -166,26 +166,6 @@ namespace PlugIn
         //-------------------------------------------------
         void but_OK_Click(object sender, EventArgs e)
         {
-            // A scene may appear only once per output.
-            for (int o = 0; o < NbOutputs; o++)
-            {
-                for (int p = 0; p < NbProfils; p++)
-                {
-                    for (int q = p + 1; q < NbProfils; q++)
-                    {
-                        if (Scene[o, p] != 0 && Scene[o, p] == Scene[o, q])
-                        {
-                            comboOutput.SelectedIndex = o;
-                            MessageBox.Show(this, French
-                                ? "Sortie " + (o + 1) + " : le scénario Scen_" + Scene[o, p].ToString("00") + " est utilisé deux fois."
-                                : "Output " + (o + 1) + ": scene Scen_" + Scene[o, p].ToString("00") + " is used twice.",
-                                this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            return;
-                        }
-                    }
-                }
-            }
-
             bool modifie = false;
             for (int o = 0; o < NbOutputs; o++)
             {

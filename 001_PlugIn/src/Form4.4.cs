@@ -37,6 +37,7 @@ namespace PlugIn
             {
                 // ".klf" is always appended, even when the chosen name already ends with it.
                 MyFileName += ".klf";
+                System.IO.File.Delete(MyFileName);
                 if (G_Language == "F") label_wait.Text = "Sauvegarde en cours";
                 else label_wait.Text = "Saving";
 

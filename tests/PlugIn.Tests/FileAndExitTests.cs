@@ -68,6 +68,11 @@ public class FileAndExitTests
 
                 // The file lists every product, the interface first, then its channel blocks.
                 Assert.StartsWith("65792\t256\r", exported);
+                // A second export to the same name replaces the file, and the import reads it.
+                Form4.Tab_Produits[1].ID_produit = ++ids[1];
+                WithFile(() => Harness.Call(form, "ExportIntoFile"), name);
+                exported = File.ReadAllText(name + ".klf");
+                Form4.Tab_Produits[1].ID_produit = ids[1] - 1;
                 Form4.Tab_Produits[1].Tab_KO[1].Tab_Param[0].ValeurChoisie = value + 1;
 
                 var dialogs = WithFile(() => Harness.Call(form, "InportFromFile"), name + ".klf", "Yes");
