@@ -23,7 +23,9 @@ namespace ExampleHost
         {
             // As the host does, an error in one of the plug-in's event handlers is reported and
             // its dialog goes on.
-            Application.ThreadException += (s, e) => Console.Error.WriteLine("Plug-in error: " + e.Exception.Message);
+            // A ThreadAbortException (Mode_Save aborts its progress thread) is passed over: Mono
+            // raises ThreadException for it, .NET Framework's WinForms, the real host's, never does.
+            Application.ThreadException += (s, e) => { if (!(e.Exception is System.Threading.ThreadAbortException)) Console.Error.WriteLine("Plug-in error: " + e.Exception.Message); };
             try
             {
                 var rest = new List<string>(args);
