@@ -2177,6 +2177,7 @@ namespace PlugIn
                 }
             }
         }
+
         /// <summary>
         /// Replaces the workspace with the read-back in one pass, relying on the Status_ETS values
         /// left by the comparison and by earlier clicks. Row 0 is handled separately. Read-back
