@@ -2171,7 +2171,9 @@ namespace PlugIn
             {
                 if (Form4.Tab_Output_Scen_Prov[k].Table_Sc.NumScen[0] != -1)
                 {
-                    Array.Copy(Form4.Tab_Output_Scen_Prov[k].Table_Sc.NumScen, Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[k].Table_Sc.NumScen, Form4.G_Const_NbChannelInTab);
+                    // The read entry is the scene number n (0: none); the interface's table holds Scen_n as n + 1.
+                    for (int j = 0; j < Form4.G_Const_NbChannelInTab; j++)
+                        Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[k].Table_Sc.NumScen[j] = Form4.Tab_Output_Scen_Prov[k].Table_Sc.NumScen[j] > 0 ? Form4.Tab_Output_Scen_Prov[k].Table_Sc.NumScen[j] + 1 : 0;
                     Array.Copy(Form4.Tab_Output_Scen_Prov[k].Table_Sc.ValScen, Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[k].Table_Sc.ValScen, Form4.G_Const_NbChannelInTab);
                     Form4.G_FlagSauvegarde_Scen_NRC_DIN = true;
                 }

@@ -27,9 +27,10 @@ public class Upload002Tests
             Assert.Equal(0x0012A0F9u, Form4.Tab_Produits[0].ID_produit);
             var shutter = Form4.Tab_Produits.First(p => p.ID_produit == 0x0056C3D7);
             Assert.Equal(45, shutter.Tab_KO[1].Tab_Param.First(p => p.NumParam == 1).ValeurChoisie);
-            // Scene byte 0x2A is stored as 0x2A - 34 = 8; 0x21 (33) is an empty profile.
+            // Scene byte 0x2A is Scen_08 (0x2A - 34), held in the interface's table as NumScen 9;
+            // 0x21 (33) is an empty profile.
             var output1 = Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[0].Table_Sc;
-            Assert.Equal(new[] { 8, 5, 0 }, new[] { output1.NumScen[0], output1.ValScen[0], output1.NumScen[1] });
+            Assert.Equal(new[] { 9, 5, 0 }, new[] { output1.NumScen[0], output1.ValScen[0], output1.NumScen[1] });
             Assert.True(Form4.G_FlagSauvegarde_Scen_NRC_DIN);
         }
     }
