@@ -1152,8 +1152,10 @@ namespace PlugIn
                                 // Both numbers are brought to the same unshifted scale before
                                 // comparing, so a stored local entry and the two digits read from
                                 // the node text can match. For example, stored 39 and label "05"
-                                // give 39 - 34 = 5 against 5.
+                                // give 39 - 34 = 5 against 5. Scene 0 is shown as Scen_01, so a
+                                // new remote's stored 34 is compared as 1.
                                 if (cnt3 > 32) cnt3 -= G_Const_Int_Offset;
+                                if (cnt3 == 0) cnt3 = 1;
 
                                 int cnt1 = num_scene;
 
@@ -1272,7 +1274,7 @@ namespace PlugIn
 
             MyMessageIR = MyMessageIR.Substring(treeView_IR.SelectedNode.Text.Length - 2, 2);
             // The two digits are the scene shown on the line. They are compared with the stored
-            // value after the same offset rule used in validation.
+            // value after the same offset rule, and the same scene 0 as 1, used in validation.
             num_scene = System.Convert.ToInt16(MyMessageIR); // tamponné, pour le message Histo
 
             selected = treeView_IR.SelectedNode.Index + 1;  // tamponné, pour le message Histo
@@ -1286,6 +1288,7 @@ namespace PlugIn
                         cnt3 = Form4.Table_Scene_IR[cnt].num_scene;
 
                         if (cnt3 > 32) cnt3 -= G_Const_Int_Offset;
+                        if (cnt3 == 0) cnt3 = 1;
 
                         int cnt1 = num_scene;
 

@@ -114,4 +114,40 @@ public class ScenarioTests
             }
         }
     }
+
+    [Fact]
+    public void A_new_local_remote_s_first_channel_takes_a_scene_or_is_reset()
+    {
+        var device = Harness.Sample();
+        using (var form = Harness.Open(device))
+        using (var editor = new EditionScenarioForm2(device, 0))
+        {
+            editor.Show();
+            var remotes = Harness.Get<TreeView>(editor, "treeView_IR");
+            var refs = Harness.Get<TreeView>(editor, "treeViewRef");
+            var scenes = Harness.Get<TreeView>(editor, "treeView_Scen_Mem");
+            Func<string, TreeNode> channel1 = id => remotes.Nodes.Cast<TreeNode>().Single(n => n.Text.EndsWith(id)).Nodes[0];
+
+            // A new local remote (reference of model 9000) is stored at scene 0, shown as Scen_01.
+            foreach (string id in new[] { "12345", "6789A" })
+            {
+                Harness.Call(editor, "Mode_Add_Telecommande");
+                refs.SelectedNode = refs.Nodes[0].Nodes[0];
+                Harness.Answering(() => Click(editor, "but_Add_Produit_Click"), "=" + id, "OK");
+            }
+            Assert.True(HasRemote(0x12345, 1, EditionScenarioForm2.G_Const_Int_Offset));
+            Assert.EndsWith("Scen_01", channel1("12345").Text);
+
+            // Scen_05 on channel 1.
+            remotes.SelectedNode = channel1("12345");
+            scenes.SelectedNode = scenes.Nodes[4];
+            Click(editor, "but_ValidScen_Click");
+            Assert.True(HasRemote(0x12345, 1, 5 + EditionScenarioForm2.G_Const_Int_Offset));
+
+            // Reset: the remote's only entry goes.
+            remotes.SelectedNode = channel1("6789A");
+            Click(editor, "but_ResetScen_Click");
+            Assert.DoesNotContain(Form4.Table_Scene_IR, e => e.ID == 0x6789A);
+        }
+    }
 }
