@@ -182,10 +182,13 @@ namespace PlugIn
 			// on regle la combo box Voie et on la remplit
 			n = (Int16)Form4.Tab_Produits[num_prod].nb_KO;
 			lab_NbKO.Text = Convert.ToString(n);
+			// Cleared for every product, so a product with no channels shows none of the last one's.
+			cb_NumKO.Items.Clear();
+			listBoxKO.Items.Clear();
+			cb_NumParam.Items.Clear();
+			listBoxPar.Items.Clear();
 			if (n!=0)
 			{
-				cb_NumKO.Items.Clear();
-				listBoxKO.Items.Clear();
 			
 				// Channels are numbered from 1 to n inclusive and Tab_KO is read from index 1, so
 				// slot 0 is never listed. Each combo item is the channel number itself, which the
@@ -258,8 +261,8 @@ namespace PlugIn
 			lab_NbParam.Text =	Convert.ToString(num2);
 			// The parameter list was just cleared, so this always raises
 			// cb_NumParam_SelectedIndexChanged. A channel with no parameters leaves no item 0 to
-			// select.
-			cb_NumParam.SelectedIndex =0;
+			// select, so nothing is selected then.
+			if (num2!=0) cb_NumParam.SelectedIndex =0;
 			
 		}
 		#endregion
@@ -284,7 +287,7 @@ namespace PlugIn
 			lab_Par_Family.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].Family);
 			lab_Par_FVersion.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].FromVersion );
 			lab_Par_groupe.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].Groupe);
-			lab_Par_GrpAddRef.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].GrpAddrRef);
+			label15.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].GrpAddrRef);
 			lab_Par_IdXML.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].indexXML);
 			lab_Par_Mflag.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].M_Flag);
 			lab_Par_numpar.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].NumParam);

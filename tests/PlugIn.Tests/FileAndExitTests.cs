@@ -184,4 +184,24 @@ public class FileAndExitTests
             Assert.Empty(Harness.Answering(() => Key(form, Keys.F3), "Close"));
         }
     }
+
+    [Fact]
+    public void Debug_screen_shows_a_channel_without_parameters_and_a_product_without_channels()
+    {
+        // The interface's channel 1 has no parameter numbers; the switch actuator has no channels.
+        var device = Harness.Sample();
+        device.FindParameter(0x020106).Value = -1;
+        device.FindParameter(0x020107).Value = -1;
+        device.FindParameter(0x010204).Value = 0;
+        using (var form = Harness.Open(device))
+        using (var screen = new FormTabConfig())
+        {
+            Assert.Equal("0", Harness.Get<Label>(screen, "lab_NbParam").Text);
+            Assert.Empty(Harness.Get<ComboBox>(screen, "cb_NumParam").Items);
+            Harness.Get<ComboBox>(screen, "cb_NumProd").SelectedIndex = 1;
+            Assert.Equal("0", Harness.Get<Label>(screen, "lab_NbKO").Text);
+            Assert.Empty(Harness.Get<ComboBox>(screen, "cb_NumKO").Items);
+            Assert.Empty(Harness.Get<ListBox>(screen, "listBoxKO").Items);
+        }
+    }
 }
