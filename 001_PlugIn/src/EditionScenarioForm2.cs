@@ -496,7 +496,10 @@ namespace PlugIn
 
             // The form is built twice. The second pass runs after the thread culture is set, so
             // ApplyResources loads the French or English resources. Clearing the controls first
-            // drops the ones from the first pass so they are not shown twice.
+            // drops the ones from the first pass so they are not shown twice; they and the first
+            // components container are disposed.
+            for (int i = this.Controls.Count - 1; i >= 0; i--) this.Controls[i].Dispose();
+            if (components != null) components.Dispose();
             this.Controls.Clear();
             InitializeComponent();
 
@@ -963,6 +966,10 @@ namespace PlugIn
                                     lab_Message.Text = "Warning, the limit of the configuration is reached";
                                 }
 
+                            }
+                            else
+                            {
+                                but_ValidScen.Enabled = true;
                             }
                         }
                         panel_Data_Tel.Visible = false;
@@ -1638,6 +1645,7 @@ namespace PlugIn
             // m o d i f   v 2 _ 0 _ 0
             MyForm_InputID = new Form_Input_ID("0", true, 5);
             MyForm_InputID.ShowDialog(this);
+            MyForm_InputID.Dispose();
 
             string MyMessage2 = Form_Input_ID.RetourID;
 
@@ -1988,6 +1996,7 @@ namespace PlugIn
             // m o d i f   v 2 _ 0 _ 0
             MyForm_InputID = new Form_Input_ID(Ref, true, 5);
             MyForm_InputID.ShowDialog(this);
+            MyForm_InputID.Dispose();
 
             // The dialog returns its result through a static field, and "ESCAPE" means it was
             // cancelled.

@@ -506,7 +506,7 @@ namespace PlugIn
             listViewParam.Width = 480;
 
 
-            listViewParam.Columns[0].Width = 240 - 100;
+            listViewParam.Columns[0].Width = 240;
             listViewParam.Columns[1].Width = 222;
 
             panel_Choix_ValFixe.Left = 323;
