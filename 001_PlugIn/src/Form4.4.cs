@@ -30,8 +30,8 @@ namespace PlugIn
             string separ = Convert.ToString(car) + Convert.ToString(car2);
             string MyFileName = "";
 
-            saveFileDialog1.ShowDialog();
-            MyFileName = saveFileDialog1.FileName;
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                MyFileName = saveFileDialog1.FileName;
 
             if (MyFileName != "")
             {
@@ -342,7 +342,7 @@ namespace PlugIn
                                 // +1 and +2: low word plus high word times 65536. For example,
                                 // 22136 and 4660 give 0x12345678.
                                 valASCII = valASCII + (Convert.ToInt32(SplitString[1]) * 65536);
-                                Tab_Produits[Index_MT].ID_produit = Convert.ToUInt32(valASCII);
+                                Tab_Produits[Index_MT].ID_produit = unchecked((uint)valASCII);
 
                                 ind++;
                                 lignedescr = path[ind];
@@ -742,13 +742,12 @@ namespace PlugIn
             MyFileName = MyFileName + "\\Events_PluGin.tmp";
 
             string MyFileName2 = "";
-            saveFileDialog1.ShowDialog();
-            MyFileName2 = saveFileDialog1.FileName;
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                MyFileName2 = saveFileDialog1.FileName;
             if (MyFileName2 != "")
             {
-                // The test covers the whole path, so a dot anywhere in it stops ".sav" from being
-                // added.
-                bool Res = MyFileName2.Contains(".");
+                // Only an extension of the file name itself stops ".sav" from being added.
+                bool Res = System.IO.Path.HasExtension(MyFileName2);
                 if (!Res)
                 {
                     MyFileName2 = MyFileName2 + ".sav";

@@ -29,8 +29,8 @@ public class FileAndExitTests
 
     /// <summary>
     /// Runs while answering the file dialog that opens (Mono's own: its editable combo box is the
-    /// file name, then Save or Open) and the other dialogs with the given buttons, as
-    /// Harness.Answering does.
+    /// file name, then Save or Open; no file name presses Cancel) and the other dialogs with the
+    /// given buttons, as Harness.Answering does.
     /// </summary>
     static System.Collections.Generic.List<string> WithFile(Action run, string fileName, params string[] buttons)
     {
@@ -41,9 +41,9 @@ public class FileAndExitTests
             {
                 if (!f.Visible || !f.Modal || !f.GetType().FullName.Contains("DialogForm")) continue;
                 foreach (Control c in f.Controls)
-                    if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) { c.Text = fileName; break; }
+                    if (fileName != null && c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) { c.Text = fileName; break; }
                 foreach (Control c in f.Controls)
-                    if (c is Button && (c.Text == "Save" || c.Text == "Open")) { ((Button)c).PerformClick(); return; }
+                    if (c is Button && (fileName == null ? c.Text == "Cancel" : c.Text == "Save" || c.Text == "Open")) { ((Button)c).PerformClick(); return; }
             }
         };
         timer.Start();
@@ -68,8 +68,14 @@ public class FileAndExitTests
 
                 // The file lists every product, the interface first, then its channel blocks.
                 Assert.StartsWith("65792\t256\r", exported);
-                // A second export to the same name replaces the file, and the import reads it.
-                Form4.Tab_Produits[1].ID_produit = ++ids[1];
+                // A second export to the same name replaces the file, and the import reads it, also
+                // an ID whose high word is 32768 or more.
+                Form4.Tab_Produits[1].ID_produit = ids[1] |= 0x80000000;
+                // A cancelled export or history save writes no file.
+                WithFile(() => Harness.Call(form, "ExportIntoFile"), null);
+                WithFile(() => Harness.Call(form, "sauvegarderLhistoriqueToolStripMenuItem_Click", form, EventArgs.Empty), null);
+                Assert.Equal(exported, File.ReadAllText(name + ".klf"));
+                Assert.Equal(new[] { name + ".klf" }, Directory.GetFiles(Path.GetDirectoryName(name)));
                 WithFile(() => Harness.Call(form, "ExportIntoFile"), name);
                 exported = File.ReadAllText(name + ".klf");
                 Form4.Tab_Produits[1].ID_produit = ids[1] - 1;
