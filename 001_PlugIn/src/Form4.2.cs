@@ -510,7 +510,7 @@ namespace PlugIn
 					char Tab = Convert.ToChar(G_Const_NbChannelInTab);
 					char Tab2 = Convert.ToChar(9);
 					String vbCrLf = Convert.ToString(Ret) + Convert.ToString(Tab);
-					string fileName = "c:\\Test7_tab.txt";
+					string fileName = Path.Combine(Path.GetTempPath(), "Test7_tab.txt");
 					File.Delete(fileName);
 					// F9 rewrites the dump file from scratch with the first four scene tables,
 					// eight outputs each. It does not depend on debug mode.

@@ -68,7 +68,7 @@ namespace PlugIn
             string message;
             string S = Convert.ToString(c) + Convert.ToString(c2);
             //
-            string fichier = "c:\\Test70000.txt";
+            string fichier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Test70000.txt");
             //
             System.IO.File.Delete(fichier);
             //-----------------------------------
@@ -124,7 +124,7 @@ namespace PlugIn
                         for (int i = 0; i < Form4.G_Const_NbChannelInTab; i++)
                         {
                             message = "Produit " + Convert.ToString(j) + "  Sortie " + Convert.ToString(n) + "  Profil " + Convert.ToString(i) + ":";
-                            System.IO.File.AppendAllText(fichier, message);
+                            System.IO.File.AppendAllText(fichier, message + S);
                             //
                             Unic = 0x70000;
                             // Parameter number 0x07PPQQ, where PP = product*8 + output + 1 and QQ

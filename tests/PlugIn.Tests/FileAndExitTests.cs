@@ -160,7 +160,7 @@ public class FileAndExitTests
     [Fact]
     public void Debug_keys_open_the_screens_on_the_loaded_tables_and_write_the_csv_and_the_scene_dump()
     {
-        string dump = "c:\\Test7_tab.txt";
+        string dump = Path.Combine(Path.GetTempPath(), "Test7_tab.txt");
         var csvBefore = Directory.GetFiles(".", "*.csv");
         using (var form = Harness.Open(Harness.Sample()))
         {
