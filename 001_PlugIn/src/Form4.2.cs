@@ -54,12 +54,14 @@ namespace PlugIn
 			if (Str_Language == "1036")
 			{
 				G_Language = "F";
+				Thread.CurrentThread.CurrentCulture = FrenchCulture;  // fr-FR
+				Thread.CurrentThread.CurrentUICulture = FrenchCulture;  // fr-FR
 				System.ComponentModel.ComponentResourceManager resources;
 
 				foreach (Control formControls in Controls)
 				{
 					resources = new System.ComponentModel.ComponentResourceManager(typeof(Form4));
-					resources.ApplyResources(formControls, formControls.Text, new CultureInfo("fr-FR"));
+					resources.ApplyResources(formControls, formControls.Name, new CultureInfo("fr-FR"));
 				}
 			}
 			else
