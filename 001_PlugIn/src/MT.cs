@@ -210,11 +210,11 @@ namespace PlugIn
             MT_Param l_MT_Param = new MT_Param();
 
             // Num_Channel is 1-based and indexes the 8-entry Kos list, so it must be 1..MAX_KO. If
-            // no slot matches, index_Ko_In_BDD_MT keeps whatever the shared copy held before,
-            // which is 0 after Init_TableProduct.
+            // no slot matches, index_Ko_In_BDD_MT is 0.
             l_MT_KO = My_Product.Kos[Num_Channel - 1];
 
             l_MT_KO.ID = index_MT_Poduct;
+            l_MT_KO.index_Ko_In_BDD_MT = 0;
 
             // There is no break, so when several slots hold the same product and channel, the
             // highest slot wins.
@@ -535,13 +535,15 @@ namespace PlugIn
             // -1 asks for a new slot; any other value overwrites that slot.
             if (index == -1) //c'est un nouveau produit qu'il faut insérer
             {
-                // MT_Find_Free_Product returns 0 when all 32 slots are in use.
+                // MT_Find_Free_Product returns 0 when all 32 slots are in use; then nothing is
+                // written.
                 index_product_used = MT_Find_Free_Product(l_MyDlgDevice);
             }
             else //il faut mettre à jour un produit déjà existant
             {
                 index_product_used = index;
             }
+            if (index_product_used == 0) return 0;
 
             // For example, ID 0x0012ABCD gives an MSB of 0x0012 and an LSB of 0xABCD.
             ID_MSBMT = Convert.ToInt32((l_MT_prod_2Add.ID_Produit & 0xFFFF0000) / 0x10000);
@@ -614,8 +616,7 @@ namespace PlugIn
 
         public static int MT_Find_Free_KO(IDevice l_MyDlgDevice)
         {
-            // The -1 is always overwritten. When no slot holds 0, the loop runs out and 63
-            // (MAX_KEY_OBJECT + 1) is returned.
+            // The -1 is always overwritten. When no slot holds 0, 0 is returned.
             int index_key_object_used = -1;
 
             for (index_key_object_used = 1; index_key_object_used <= MAX_KEY_OBJECT; index_key_object_used++)
@@ -625,7 +626,7 @@ namespace PlugIn
                     break;
                 }
             }
-            return index_key_object_used;
+            return index_key_object_used > MAX_KEY_OBJECT ? 0 : index_key_object_used;
         }
 
 

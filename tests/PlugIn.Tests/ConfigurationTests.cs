@@ -215,4 +215,21 @@ public class ConfigurationTests
             Assert.Equal(1, Form4.FlagDebug);
         }
     }
+
+    [Fact]
+    public void Modifying_the_ID_of_a_product_whose_channel_has_no_key_object_renames_only_its_own_objects()
+    {
+        var device = Harness.Sample();
+        // The shutter actuator 0056C3D7's second channel has no key object yet: KO slot 6 is free.
+        device.FindParameter(0x020602).Value = 0;
+        device.FindParameter(0x020603).Value = 0;
+        using (var form = Harness.Open(device))
+        {
+            Select(form, 0x56C3D7);
+            Harness.Answering(() => Harness.Call(form, "Mode_ModifID"), "=BEEF01", "OK");
+            Harness.Call(form, "Mode_Save");
+        }
+        Assert.Equal(3, device.ComObjects.Count(c => c.Name.StartsWith("ID:00BEEF01 ")));
+        Assert.Equal(6, device.ComObjects.Count(c => c.Name.StartsWith("ID:0078D4C9 ")));
+    }
 }
