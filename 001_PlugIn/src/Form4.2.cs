@@ -54,12 +54,14 @@ namespace PlugIn
 			if (Str_Language == "1036")
 			{
 				G_Language = "F";
+				Thread.CurrentThread.CurrentCulture = FrenchCulture;  // fr-FR
+				Thread.CurrentThread.CurrentUICulture = FrenchCulture;  // fr-FR
 				System.ComponentModel.ComponentResourceManager resources;
 
 				foreach (Control formControls in Controls)
 				{
 					resources = new System.ComponentModel.ComponentResourceManager(typeof(Form4));
-					resources.ApplyResources(formControls, formControls.Text, new CultureInfo("fr-FR"));
+					resources.ApplyResources(formControls, formControls.Name, new CultureInfo("fr-FR"));
 				}
 			}
 			else
@@ -510,7 +512,7 @@ namespace PlugIn
 					char Tab = Convert.ToChar(G_Const_NbChannelInTab);
 					char Tab2 = Convert.ToChar(9);
 					String vbCrLf = Convert.ToString(Ret) + Convert.ToString(Tab);
-					string fileName = "c:\\Test7_tab.txt";
+					string fileName = Path.Combine(Path.GetTempPath(), "Test7_tab.txt");
 					File.Delete(fileName);
 					// F9 rewrites the dump file from scratch with the first four scene tables,
 					// eight outputs each. It does not depend on debug mode.
