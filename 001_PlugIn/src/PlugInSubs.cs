@@ -1072,8 +1072,9 @@ namespace PlugIn
                     // Each device channel has its own 0x100 block. With device_KO_num 3, slot +4
                     // is 0x20304 and slot +5 is 0x20305. Parameter k's number goes to 0x20306 + k
                     // and its value 30 further on, so for k = 0 they land at 0x20306 and 0x20324.
+                    // device_KO_num is 0 when no key-object slot is free: nothing is written then.
                     int AdParam0 = 0x20000 + ((device_KO_num * 0x100) + 4);
-                    for (int k = 0; k < nbTotalParametres; k++)
+                    for (int k = 0; device_KO_num > 0 && k < nbTotalParametres; k++)
                     {
                         int AdParam1 = 0x20000 + ((device_KO_num * 0x100) + (k + 6));
                         int valParam;
