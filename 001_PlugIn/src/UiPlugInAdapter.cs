@@ -14,7 +14,7 @@ namespace PlugIn
     {
         private IDevice _theDevice;
 
-        private Form4 MainDialog = new Form4();
+        private Form4 MainDialog;
 
         #region Constructor
         /// <summary>
@@ -76,6 +76,8 @@ namespace PlugIn
         /// <param name="hWndOwner">The h WND owner.</param>
         public void ShowModal(ref _RemotableHandle hWndOwner)
         {
+            // A new dialog for each call, since the finally below disposes it.
+            MainDialog = new Form4();
             try
             {
                 // SetObjects must have succeeded before this call.

@@ -8,7 +8,7 @@ namespace PlugIn
     public class UiPlugInAdapter : Hawk.IDeviceParameterDialog
     {
         private Hawk.IDevice _theDevice;
-        Form4 MainDialog = new Form4();
+        Form4 MainDialog;
 
         public UiPlugInAdapter()
         {
@@ -33,6 +33,8 @@ namespace PlugIn
 
         public void ShowModal(ref Hawk._RemotableHandle hWndOwner)
         {
+                // A new dialog for each call, since the finally below disposes it.
+                MainDialog = new Form4();
             
                 try
                 {
