@@ -788,15 +788,15 @@ namespace PlugIn
 
                 // A flag above 1 asks for the bar to be set to public_value_pg1. Subtracting 2
                 // after applying it returns to the previous mode: 3 becomes 1 (cycling again), and
-                // 2 becomes 0 (stopped). If the bar already shows the value, the flag is left
-                // unchanged.
+                // 2 becomes 0 (stopped). If the bar already shows the value, only the flag is
+                // lowered.
                 if (FlagProgressBar1 > 1)
                 {
                     if (MyForm_Progress.progressBar1.Value != public_value_pg1)
                     {
                         MyForm_Progress.progressBar1.Value = public_value_pg1;
-                        FlagProgressBar1 -= 2;
                     }
+                    FlagProgressBar1 -= 2;
                 }
 
                 if (FlagProgressBar2 > 1)
@@ -804,8 +804,8 @@ namespace PlugIn
                     if (MyForm_Progress.progressBar2.Value != public_value_pg2)
                     {
                         MyForm_Progress.progressBar2.Value = public_value_pg2;
-                        FlagProgressBar2 -= 2;
                     }
+                    FlagProgressBar2 -= 2;
                 }
                 if (TextProgressBar1 != MyForm_Progress.ProgressLabel1.Text)
                 {

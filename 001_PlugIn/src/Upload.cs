@@ -232,11 +232,11 @@ namespace PlugIn
             string message;
 
             var i = OpenConnection(Device);
-            byte[] Data = new byte[count];
-            // Code 5 leaves _DeviceManagement null, so the read is skipped. When the read is
-            // skipped or throws, the result is `count` zero bytes. For count 1 that is a 1-byte
-            // array, which fails the caller's check for 2 bytes.
-            if (i != 5)
+            byte[] Data = new byte[0];
+            // Codes 1 and 5 leave _DeviceManagement null, so the read is skipped. When the read is
+            // skipped or throws, the result is an empty array, which fails the caller's length
+            // check.
+            if ((i != 5) && (i != 1))
             {
                 try
                 {
@@ -269,9 +269,9 @@ namespace PlugIn
             string hexOutput;
 
             var i = OpenConnection(Device);
-            // Returns the OpenConnection code. A write that throws an ExternalException still
-            // returns that code.
-            if (i != 5)
+            // Returns the OpenConnection code, or 5 when the write throws an ExternalException:
+            // the device did not take the data.
+            if ((i != 5) && (i != 1))
                 try
                 {
 
@@ -287,6 +287,7 @@ namespace PlugIn
                     {
                         hexOutput = Convert.ToString(ex.ErrorCode, 16);
                     }
+                    i = 5;
                 }
             return i;
         }
@@ -366,6 +367,8 @@ namespace PlugIn
             // therefore shows up on a later tick, not immediately.
             Thread T_Progress = new Thread(ThreadLoop);
             T_Progress.Start();
+            try
+            {
             FlagProgressBar1 = 1; FlagProgressBar2 = 0;
             TextProgressBar1 = Form4.G_Language == "F" ? "Chargement en cours" : "Loading";
             TextProgressBar2 = "";
@@ -771,9 +774,14 @@ namespace PlugIn
                 // record read failed (Err 2).
                 BP[0].Status_XML = 65535;
             }
-            T_Progress.Abort();
 
             return (BP);
+            }
+            finally
+            {
+            // Also when the upload throws, so the progress thread and its window always end.
+            T_Progress.Abort();
+            }
 
         }
 
@@ -803,6 +811,7 @@ namespace PlugIn
 
             TP.Tab_KO[Index_Channel].nb_ParamObl = nb_ParamOBL;
             int y = -1;
+            TP.Tab_KO[Index_Channel].nb_ParamDep = 0;                                               // temporaire on ajoutera les params dependants plus tard
             for (int i = 0; i < nb_ParamOBL; i++)  // Recherche tous les paramOBL
             {
                 int z = XML.XML_Get_nombre_ParamObligatoire(XML_index, Ind_KO_XML);      // il faut vérifier PARAMOBL
@@ -823,7 +832,6 @@ namespace PlugIn
                 TP.Tab_KO[Index_Channel].Tab_Param[y].FromVersion = myXMLparam.FromVersion;             // From Released Version
                 TP.Tab_KO[Index_Channel].Tab_Param[y].ToVersion = myXMLparam.ToVersion;                 // To Released Version
 
-                TP.Tab_KO[Index_Channel].nb_ParamDep = 0;                                               // temporaire on ajoutera les params dependants plus tard
                 if (myXMLparam.type == 1)   // type liste
                 {
                     int nb_valid, valid;
@@ -957,26 +965,26 @@ namespace PlugIn
                 if (FlagProgressBar1 > 1)
                 {
                     // A flag above 1 means "jump the bar to public_value". The flag drops by 2
-                    // only once the value actually changes. For example, flag 3 sets the bar to
+                    // once the bar shows that value. For example, flag 3 sets the bar to
                     // public_value_pg2 and becomes 1, so the bar then keeps cycling from there.
                     // Flag 2 becomes 0 and the bar then holds still.
                     if (MyForm_Progress.progressBar1.Value != public_value_pg1)
                     {
                         MyForm_Progress.progressBar1.Value = public_value_pg1;
-                        FlagProgressBar1 -= 2;
                         MyForm_Progress.Refresh();
                         MyForm_Progress.progressBar1.Refresh();
                     }
+                    FlagProgressBar1 -= 2;
                 }
                 if (FlagProgressBar2 > 1)
                 {
                     if (MyForm_Progress.progressBar2.Value != public_value_pg2)
                     {
                         MyForm_Progress.progressBar2.Value = public_value_pg2;
-                        FlagProgressBar2 -= 2;
                         MyForm_Progress.Refresh();
                         MyForm_Progress.progressBar2.Refresh();
                     }
+                    FlagProgressBar2 -= 2;
                 }
                 if (TextProgressBar1 != MyForm_Progress.ProgressLabel1.Text)
                 {

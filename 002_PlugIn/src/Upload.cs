@@ -116,7 +116,7 @@ namespace PlugIn
         {
             // Returns 0 when connected, 1 when the manager cannot be created, 2 on another connect
             // error, 4 when the controller reports an existing connection, and 5 when the manager
-            // has been dropped. Read_Property and Write_Memory skip device access on 5.
+            // has been dropped. Read_Property and Write_Memory skip device access on 1 and 5.
             string strErrorCode;
             string tmp;
 
@@ -246,12 +246,11 @@ namespace PlugIn
         // read property
         public byte[] Read_Property(byte ObjIdx, byte PropertyID, EibPropertyDataTypes type, ushort startIdx, ushort count)
         {
-            // Reads one property of the connected device. The fallback array has count elements,
-            // while two-byte types return two bytes per element, so callers of two-byte reads
+            // Reads one property of the connected device. The fallback array is empty, so callers
             // detect failure by length.
             int OpenErr = OpenConnection(Device);
-            byte[] value = new byte[count];
-            if (OpenErr != 5)
+            byte[] value = new byte[0];
+            if ((OpenErr != 5) && (OpenErr != 1))
             {
                 string strErrorCode;
                 string tmp;
@@ -277,10 +276,10 @@ namespace PlugIn
         // write memory
         public static int Write_Memory(ADDRESS_SPACE addressSpace, uint StarAdr, byte[] Data, byte[] Masqu, WRITE_OPTIONS Options)
         {
-            // The return value is the connection status from OpenConnection; an error from
-            // WriteMemory itself does not change it.
+            // The return value is the connection status from OpenConnection, or 5 when WriteMemory
+            // itself fails: the device did not take the data.
             int OpenErr = OpenConnection(Device);
-            if (OpenErr != 5)
+            if ((OpenErr != 5) && (OpenErr != 1))
             {
                 string strErrorCode;
                 try
@@ -293,6 +292,7 @@ namespace PlugIn
                         strErrorCode = "000000";
                     else
                         strErrorCode = Convert.ToString(ex1.ErrorCode, 16);
+                    OpenErr = 5;
                 }
             }
             return OpenErr;
@@ -300,7 +300,7 @@ namespace PlugIn
 
         /// <summary>
         /// Writes the single byte 0x0D, with mask 0xFF, to EEPROM address 1. It sets Device and
-        /// _MForm first because OpenConnection uses them, and returns OpenConnection's status.
+        /// _MForm first because OpenConnection uses them, and returns Write_Memory's status.
         /// </summary>
         public static int Send_Ordre_Synchro(IDevice theDevice, Form4 Mform)
         {
@@ -374,6 +374,8 @@ namespace PlugIn
             // set just below are the first it normally sees.
             System.Threading.Thread thread1 = new System.Threading.Thread(new ThreadStart(ThreadLoop));
             thread1.Start();
+            try
+            {
             FlagProgressBar1 = 1;
             FlagProgressBar2 = 0;
 
@@ -390,7 +392,7 @@ namespace PlugIn
             // product records start at element 1.
             param = Read_Property(0x33, 0x17, EibPropertyDataTypes.EPDT_GENERIC_02, 0, 1);
             // One element of a two-byte type gives 2 bytes. On failure Read_Property returns its
-            // one-element fallback array, so a failed read lands here with err = 1.
+            // empty fallback array, so a failed read lands here with err = 1.
             if (param.Length != 2)
             {
                 err = 1;
@@ -926,10 +928,15 @@ namespace PlugIn
                 // Any read error is reported to the caller only through entry 0's status.
                 MyUpload_Product[0].Status_XML = 0xFFFF;
             }
-            // This is the only way ThreadLoop's polling loop ends.
-            thread1.Abort();
 
             return MyUpload_Product;
+            }
+            finally
+            {
+            // This is the only way ThreadLoop's polling loop ends, so it also runs when the upload
+            // throws.
+            thread1.Abort();
+            }
         }
         /// <summary>
         /// Builds one channel from catalogue defaults. Each OBL parameter gets group j+1. For an
@@ -952,6 +959,7 @@ namespace PlugIn
             entryNum = XML.XML_Get_nombre_ParamObligatoire(TP.indexXML, Ind_KO_XML);
             TP.Tab_KO[Index_Channel].nb_ParamObl = entryNum;
             Indsearch = -1;
+            TP.Tab_KO[Index_Channel].nb_ParamDep = 0;
             for (int j = 0; j < entryNum; j++)
             {
                 i = XML.XML_Get_nombre_ParamObligatoire(XML_index, Ind_KO_XML);
@@ -969,7 +977,6 @@ namespace PlugIn
                 TP.Tab_KO[Index_Channel].Tab_Param[Indsearch].NumParam = parametre.numero;
                 TP.Tab_KO[Index_Channel].Tab_Param[Indsearch].FromVersion = parametre.FromVersion;
                 TP.Tab_KO[Index_Channel].Tab_Param[Indsearch].ToVersion = parametre.ToVersion;
-                TP.Tab_KO[Index_Channel].nb_ParamDep = 0;
 
                 //a default: find the value that correspond
                 if (parametre.type == 1)
@@ -1106,28 +1113,27 @@ namespace PlugIn
                     MyForm_Progress.progressBar2.Refresh();
                 }
 
-                // The flag is lowered only when the bar shows a different value. If the target
-                // already equals the bar value, the flag stays raised and is tested again on every
-                // pass.
+                // The flag is lowered once the bar shows the target value, also when it already
+                // did.
                 if (FlagProgressBar1 > 1)
                 {
                     if (MyForm_Progress.progressBar1.Value != public_value_pg1)
                     {
                         MyForm_Progress.progressBar1.Value = public_value_pg1;
-                        FlagProgressBar1 = FlagProgressBar1 - 2;
                         MyForm_Progress.Refresh();
                         MyForm_Progress.progressBar1.Refresh();
                     }
+                    FlagProgressBar1 = FlagProgressBar1 - 2;
                 }
                 if (FlagProgressBar2 > 1)
                 {
                     if (MyForm_Progress.progressBar2.Value != public_value_pg2)
                     {
                         MyForm_Progress.progressBar2.Value = public_value_pg2;
-                        FlagProgressBar2 = FlagProgressBar2 - 2;
                         MyForm_Progress.Refresh();
                         MyForm_Progress.progressBar2.Refresh();
                     }
+                    FlagProgressBar2 = FlagProgressBar2 - 2;
                 }
 
                 if (TextProgressBar1 != MyForm_Progress.ProgressLabel1.Text)

@@ -71,7 +71,8 @@ namespace EIBA.Interop.EtecHawk
             }
         }
 
-        /// <summary>count elements from startIndex, each 1 (GENERIC_01) or 2 (GENERIC_02) bytes, big-endian.</summary>
+        /// <summary>count elements from startIndex, each 1 (GENERIC_01) or 2 (GENERIC_02) bytes, big-endian.
+        /// As a device does, it fails for elements the property does not hold.</summary>
         public byte[] ReadProperty(byte objectIndex, byte propertyId, EibPropertyDataTypes type, ushort startIndex, ushort count)
         {
             int size = (int)type;
@@ -80,6 +81,9 @@ namespace EIBA.Interop.EtecHawk
             lock (_device)
             {
                 CheckReachable();
+                var elements = _device.GetPropertyElements(objectIndex, propertyId);
+                if (elements == null || startIndex + count > elements.Count)
+                    throw new COMException("No such property elements", InvalidArgument);
                 return _device.ReadProperty(objectIndex, propertyId, size, startIndex, count);
             }
         }
