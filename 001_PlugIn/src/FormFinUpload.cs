@@ -170,7 +170,7 @@ namespace PlugIn
                 int i, k;
                 for (i = 0; i < NbProdInUpLoad; i++)
                 {
-                    if ((Form4.Tab_Produits[i].Status_XML & 3) != 2)                    // not gateway
+                    if ((Form4.Tab_Produits_UPLoad[i].Status_XML & 3) != 2)                    // not gateway
                     {
                         Modif = 0;
                         for (k = 0; k < NbProdInConfig; k++)
@@ -235,7 +235,7 @@ namespace PlugIn
                     {
                         if ((Form4.Tab_Produits[k].Status_XML & 128) == 0)                            // Produit to_remove
                         {
-                            if ((Form4.Tab_Produits_UPLoad[k].Status_XML & 3) != 2)             // not gateway
+                            if ((Form4.Tab_Produits[k].Status_XML & 3) != 2)             // not gateway
                             {
                                 Form4.Tab_Produits[k].Status_XML |= 32768;
                             }

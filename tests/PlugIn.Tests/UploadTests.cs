@@ -57,4 +57,23 @@ public class UploadTests
             Assert.True(Harness.Get<TreeView>(form, "treeViewConfig").Enabled);
         }
     }
+
+    [Fact]
+    public void A_project_device_missing_from_the_device_is_shown_missing_when_the_device_lists_a_gateway_in_its_place()
+    {
+        var device = Harness.Sample();
+        // The switch actuator's record, second on the device, becomes a radio gateway's (model 0,
+        // no channels): the project's switch is not on the device.
+        var records = device.GetPropertyElements(0x33, 0x17);
+        int[] gateway = { 0x00, 0xAB, 0xCD, 0xEF, 0, 0x00, 0x00, 0x00, 0x00, 0, 0x00, 0x01, 0x00, 0 };
+        for (int b = 0; b < 14; b++) records[1 + 14 + b] = gateway[b];
+        using (var form = Harness.Open(device))
+        {
+            Harness.Answering(() => form.Mode_Upload(false), "Yes", "Save and exit");
+
+            // Red: the device is missing.
+            var tree = Harness.Get<TreeView>(form, "treeViewConfig");
+            Assert.Equal(2, tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Switch actuator 2ch_ID_0034B2E5").ImageIndex);
+        }
+    }
 }
