@@ -350,7 +350,6 @@ namespace PlugIn
                                         {
                                             if ((Form4.Tab_Produits_UPLoad[k].Status_XML & 3) == 1) PosiPourID = k;
                                         }
-                                        Form4.Tab_Produits[i].ID_produit = Form4.Tab_Produits_UPLoad[PosiPourID].ID_produit;
                                         Form4.Tab_Produits[i].Status_New = false;
                                         Form4.Tab_Produits[i].Status_Efface = false;
                                         Form4.Tab_Produits[i].Status_Modifie = true;
@@ -365,6 +364,7 @@ namespace PlugIn
                                             }
 
                                         }
+                                        Form4.Tab_Produits[i].ID_produit = Form4.Tab_Produits_UPLoad[PosiPourID].ID_produit;
                                         Form4.Tab_Produits[i].Status_XML = (ushort)(Form4.Tab_Produits[i].Status_XML & ~1024);
                                         Form4.Tab_Produits_UPLoad[PosiPourID].Status_XML = (ushort)(Form4.Tab_Produits_UPLoad[PosiPourID].Status_XML & ~1024);
                                         Status &= ~4;
@@ -867,6 +867,7 @@ namespace PlugIn
                                     StrID_Prod = StrID_Prod.PadLeft(8, '0');
                                     if (Form4.G_Language == "F") { StrID_Prod = "NRC: nouveau ID:" + StrID_Prod + " appliqué";}
                                     else { StrID_Prod = "NRC: new ID:" + StrID_Prod + " set"; }
+                                    PlugInSubs.Add_Histo(StrID_Prod, listView_Histo);
                                 }
                                 else
                                 {
@@ -2241,6 +2242,7 @@ namespace PlugIn
                         { MyStr = "NRC: nouveau ID:" + MyStr + " appliqué"; }
                         else
                         {  MyStr = "NRC: new ID:" + MyStr + " set";    }
+                        PlugInSubs.Add_Histo(MyStr, listView_Histo);
                     }
                     if ((Form4.Tab_Produits[0].Status_ETS & 4) != 0)
                     {
