@@ -485,11 +485,9 @@ namespace PlugIn
                                                     {
                                                         if (localXmlNode4.Name == "valeur")
                                                         {
-                                                            // valeur_fixed is parsed as Int16 here, so a
-                                                            // catalogue value above 32767 throws
-                                                            // OverflowException, while the value readers accept
-                                                            // 0 to 65535.
-                                                            if (System.Convert.ToInt16(localXmlNode4.Attributes.GetNamedItem("valeur_fixed").Value) == value)
+                                                            // valeur_fixed is parsed as UInt16, as the value
+                                                            // readers do, so values 0 to 65535 are compared.
+                                                            if (System.Convert.ToUInt16(localXmlNode4.Attributes.GetNamedItem("valeur_fixed").Value) == value)
                                                             {
                                                                 for (System.Xml.XmlNode localXmlNode5 = localXmlNode4.FirstChild;
                                                                     !(null == localXmlNode5); localXmlNode5 = localXmlNode5.NextSibling)
@@ -571,7 +569,7 @@ namespace PlugIn
                                                     {
                                                         if (localXmlNode4.Name == "valeur")
                                                         {
-                                                            if (System.Convert.ToInt16(localXmlNode4.Attributes.GetNamedItem("valeur_fixed").Value) == value)
+                                                            if (System.Convert.ToUInt16(localXmlNode4.Attributes.GetNamedItem("valeur_fixed").Value) == value)
                                                             {
                                                                 // The index counts only valeur elements among the
                                                                 // Param's children, and the first valeur with the
@@ -664,7 +662,7 @@ namespace PlugIn
                                                                     }
                                                                 }
                                                             }
-                                                            else l++;
+                                                            l++;
                                                         }
                                                     }
                                                 }
@@ -1377,8 +1375,8 @@ namespace PlugIn
                                                     {
                                                         if (localXmlNode4.Name == "valeur")
                                                         {
-                                                            // valeur_fixed is parsed as UInt16 here but as Int16
-                                                            // in XML_Get_IndexValue_By_ParamOblValue. A negative
+                                                            // valeur_fixed is parsed as UInt16, as in
+                                                            // XML_Get_IndexValue_By_ParamOblValue. A negative
                                                             // value never matches, and a negative catalogue
                                                             // value throws OverflowException.
                                                             if (System.Convert.ToUInt16(localXmlNode4.Attributes.GetNamedItem("valeur_fixed").Value) == value)
