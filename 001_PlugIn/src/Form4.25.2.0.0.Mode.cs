@@ -70,8 +70,8 @@ namespace PlugIn
                             TextProgressBar1 = "Saving...";
                         // Each pass removes at most one deleted product, then breaks out and
                         // rescans with a fresh bound. Removal changes the table, so indices from
-                        // the previous pass no longer hold. Fini is set true inside the scan and
-                        // reset to false only when something is removed.
+                        // the previous pass no longer hold. Fini is set true before each scan and
+                        // reset to false only when something is removed, so an emptied table ends it.
                         while (Fini == false)
                         {
                             // La boucle tant que s'applique à la totalité du processus de Sauvegarde
@@ -80,9 +80,9 @@ namespace PlugIn
                             //==========
                             // expurgation
                             NbProd = PlugInSubs.GetIndexTabLibre(Tab_Produits);
+                            Fini = true;
                             for (int i = 0; i < NbProd; i++)
                             {
-                                Fini = true;
                                 //L'etude du premier trouvé sort de la boucle avec maj de la Table_MT
                                 if (Tab_Produits[i].Status_Efface == true && (Tab_Produits[i].Status_XML & 3) != 1)
                                 {
