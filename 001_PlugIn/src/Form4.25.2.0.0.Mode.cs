@@ -640,14 +640,16 @@ namespace PlugIn
                             this.Refresh();
                             // tmp ends at 1 only when data[0] is 0 and data[1] is 1, e.g. bytes
                             // {0x00, 0x01}. {0x00, 0x02} gives 2 and {0x05, 0x01} gives 0, so
-                            // polling continues. The loop has no other exit.
+                            // polling continues, for at most 6 more reads (NbPoll); a device still
+                            // not ready then counts as a timeout, reported after the upload.
+                            int NbPoll = 0;
                             if (data[0] == 0x00)
                                 tmp = 1;
                             else
                                 tmp = 0;
                             tmp = tmp * data[1];
                             this.Refresh();
-                            while (tmp != 1)
+                            while (tmp != 1 && NbPoll++ < 6)
                             {
                                 Delay(G_Const_NbChannelInTab);
                                 data = Upload.Read_Memory(@base, 0, 2);
@@ -658,6 +660,8 @@ namespace PlugIn
                                 tmp = tmp * data[1];
                                 panelWaitSynchro.Refresh();
                             }
+                            if (tmp != 1)
+                                rep = (int)ReturnValue.TimeOut;
                             panelWaitSynchro.Visible = false;
                             this.Refresh();
                         }
@@ -732,7 +736,8 @@ namespace PlugIn
                         NumProdBefore = PlugInSubs.Get_NbProd_InTab(Tab_Produits);
                         NumProdAfter = PlugInSubs.Get_NbProd_InTab(Tab_Produits_UPLoad);
 
-                        // If either table has no products, no dialog and no merge runs.
+                        // If either table has no products, no dialog and no merge runs; the
+                        // state returns to "TREE".
                         if ((NumProdAfter > 0) & (NumProdBefore > 0))
                         {
                             // Any of the bits 256, 512, 4096 or 8192 in entry 0 stops the merge.
@@ -868,6 +873,8 @@ namespace PlugIn
                                 this.Colorier_Config();
                             }
                         }
+                        else
+                            G_Str_Etape = "TREE";
                     }
                 }
                 // The tree is re-enabled on every path once the routine entered "TREE", including

@@ -57,4 +57,36 @@ public class UploadTests
             Assert.True(Harness.Get<TreeView>(form, "treeViewConfig").Enabled);
         }
     }
+
+    [Fact]
+    public void An_upload_that_reads_no_product_returns_to_the_tree()
+    {
+        var device = Harness.Sample();
+        device.GetPropertyElements(0x33, 0x17)[0] = 0;
+        using (var form = Harness.Open(device))
+        {
+            Harness.Answering(() => form.Mode_Upload(false), "Yes");
+
+            Assert.Equal("TREE", form.G_Str_Etape);
+        }
+    }
+
+    [Fact]
+    public void Network_discovery_ends_in_the_Connection_error_dialog_when_the_device_does_not_come_back_after_the_reset()
+    {
+        var device = Harness.Sample();
+        // The device drops off the bus after the synchro order, and is back two minutes later.
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) => device.FailOnConnect = device.SynchroOrderCount > 0 && watch.Elapsed.TotalMinutes < 2;
+        timer.Start();
+        using (var form = Harness.Open(device))
+        {
+            var dialogs = Harness.Answering(() => form.Mode_Upload(true), "Yes", "OK");
+            timer.Stop();
+
+            Assert.Contains("Connection error", dialogs[1]);
+            Assert.Equal("TREE", form.G_Str_Etape);
+        }
+    }
 }
