@@ -1112,8 +1112,7 @@ namespace PlugIn
                 //  erreur d'ID scenario commun
             }
             string Appelant;
-            // Slot 0 found by the search at 952 is also logged as "NRC".
-            if (hdl == 0)
+            if ((Tab_Produits[0].Status_XML & 3) == 1)
             { Appelant = "NRC"; }
             else { Appelant = "DIN"; }
 
