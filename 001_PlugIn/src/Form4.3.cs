@@ -67,6 +67,9 @@ namespace PlugIn
                 Seconde = Seconde + System.Convert.ToInt16(text);
 
                 diffSeconde = Seconde - OldSeconde;
+                // A wait that crosses midnight counts from the day's start again.
+                if (diffSeconde < 0)
+                    diffSeconde += 86400;
                 // DoEvents keeps the window responsive during the wait, so other handlers of this
                 // form can run before Delay returns.
                 System.Windows.Forms.Application.DoEvents();
