@@ -158,8 +158,10 @@ namespace PlugIn
                                 Global_Temp1 = GetProd.description;
                                 NewNode = treeViewRef.Nodes.Add(Global_Temp1);
                                 // Type roots are named "TYPE" so that treeViewRef_AfterSelect can
-                                // tell them from reference nodes.
+                                // tell them from reference nodes. Their Tag keeps the XML product
+                                // index, as skipped products have no root.
                                 NewNode.Name = System.Convert.ToString("TYPE");
+                                NewNode.Tag = x;
                             }
                             else
                             {
@@ -170,6 +172,11 @@ namespace PlugIn
                             {
                                 String Global_Str = XML.XML_Get_RefCalberix_ByIndex(x, i + 1);
                                 Global_Str = Global_Str.PadLeft(6, '0');
+                                // The same 6 digits as in the list above.
+                                if (Global_Str.Length > 6)
+                                {
+                                    Global_Str = Global_Str.Substring(Global_Str.Length - 6, 6);
+                                }
 
                                 Global_Str = Global_Str + " ";
                                 // The node text is the reference, a space, then Calberix. Code
@@ -227,9 +234,8 @@ namespace PlugIn
                     int nb_Produit = XML.XML_Get_nombre_produit();
 
                     XML.XML_Produit IndexProduitSelect = new XML.XML_Produit();
-                    // The root node's position is taken as the XML product index, so roots must be
-                    // in the same order as the products returned by XML_Get_product.
-                    IndexProdXMLChoisi = Node.Parent.Index;
+                    // The root node's Tag holds the XML product index.
+                    IndexProdXMLChoisi = (int)Node.Parent.Tag;
                     IndexProduitSelect = XML.XML_Get_product(IndexProdXMLChoisi);
 
                     if (ParentNode.Text == IndexProduitSelect.description)
@@ -532,7 +538,7 @@ namespace PlugIn
 
 
                     Node = treeViewRef.SelectedNode;
-                    IndexProdXMLChoisi = Node.Parent.Index;
+                    IndexProdXMLChoisi = (int)Node.Parent.Tag;
                     String LocalIDProd = Form_Input_ID.RetourID;
 
 

@@ -215,4 +215,28 @@ public class ConfigurationTests
             Assert.Equal(1, Form4.FlagDebug);
         }
     }
+
+    [Fact]
+    public void Adding_after_a_catalogue_product_not_offered_and_by_a_longer_reference_adds_the_chosen_product()
+    {
+        using (var form = Harness.Open(Harness.Sample()))
+        {
+            // The catalogue lists the radio gateway (not offered) first, and the shutter has a
+            // second reference of seven digits, offered by its last six.
+            var catalogue = XML.xDoc.GetElementsByTagName("calberix")[0];
+            catalogue.InsertBefore(catalogue.ChildNodes[4], catalogue.ChildNodes[0]);
+            var shutter = catalogue.ChildNodes[2];
+            var reference = XML.xDoc.CreateElement("Ref_calberix");
+            reference.SetAttribute("name", "1078479");
+            shutter.InsertAfter(reference, shutter.FirstChild);
+
+            Harness.Call(form, "Mode_Add");
+            Harness.Get<TextBox>(form, "textBox_InRef").Text = "078479";
+            Harness.Answering(() => Click(form, "but_Add_Produit_Click"), "=1A2B3C", "OK");
+
+            var added = Form4.Tab_Produits[IndexOf(NewId)];
+            Assert.Equal("Shutter actuator 2ch", added.description);
+            Assert.Equal("078479", added.reference);
+        }
+    }
 }
