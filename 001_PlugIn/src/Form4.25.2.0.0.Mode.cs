@@ -70,8 +70,8 @@ namespace PlugIn
                             TextProgressBar1 = "Saving...";
                         // Each pass removes at most one deleted product, then breaks out and
                         // rescans with a fresh bound. Removal changes the table, so indices from
-                        // the previous pass no longer hold. Fini is set true inside the scan and
-                        // reset to false only when something is removed.
+                        // the previous pass no longer hold. Fini is set true before each scan and
+                        // reset to false only when something is removed, so an emptied table ends it.
                         while (Fini == false)
                         {
                             // La boucle tant que s'applique à la totalité du processus de Sauvegarde
@@ -80,9 +80,9 @@ namespace PlugIn
                             //==========
                             // expurgation
                             NbProd = PlugInSubs.GetIndexTabLibre(Tab_Produits);
+                            Fini = true;
                             for (int i = 0; i < NbProd; i++)
                             {
-                                Fini = true;
                                 //L'etude du premier trouvé sort de la boucle avec maj de la Table_MT
                                 if (Tab_Produits[i].Status_Efface == true && (Tab_Produits[i].Status_XML & 3) != 1)
                                 {
@@ -640,14 +640,16 @@ namespace PlugIn
                             this.Refresh();
                             // tmp ends at 1 only when data[0] is 0 and data[1] is 1, e.g. bytes
                             // {0x00, 0x01}. {0x00, 0x02} gives 2 and {0x05, 0x01} gives 0, so
-                            // polling continues. The loop has no other exit.
+                            // polling continues, for at most 6 more reads (NbPoll); a device still
+                            // not ready then counts as a timeout, reported after the upload.
+                            int NbPoll = 0;
                             if (data[0] == 0x00)
                                 tmp = 1;
                             else
                                 tmp = 0;
                             tmp = tmp * data[1];
                             this.Refresh();
-                            while (tmp != 1)
+                            while (tmp != 1 && NbPoll++ < 6)
                             {
                                 Delay(G_Const_NbChannelInTab);
                                 data = Upload.Read_Memory(@base, 0, 2);
@@ -658,6 +660,8 @@ namespace PlugIn
                                 tmp = tmp * data[1];
                                 panelWaitSynchro.Refresh();
                             }
+                            if (tmp != 1)
+                                rep = (int)ReturnValue.TimeOut;
                             panelWaitSynchro.Visible = false;
                             this.Refresh();
                         }
@@ -732,7 +736,8 @@ namespace PlugIn
                         NumProdBefore = PlugInSubs.Get_NbProd_InTab(Tab_Produits);
                         NumProdAfter = PlugInSubs.Get_NbProd_InTab(Tab_Produits_UPLoad);
 
-                        // If either table has no products, no dialog and no merge runs.
+                        // If either table has no products, no dialog and no merge runs; the
+                        // state returns to "TREE".
                         if ((NumProdAfter > 0) & (NumProdBefore > 0))
                         {
                             // Any of the bits 256, 512, 4096 or 8192 in entry 0 stops the merge.
@@ -868,6 +873,8 @@ namespace PlugIn
                                 this.Colorier_Config();
                             }
                         }
+                        else
+                            G_Str_Etape = "TREE";
                     }
                 }
                 // The tree is re-enabled on every path once the routine entered "TREE", including
@@ -1105,8 +1112,7 @@ namespace PlugIn
                 //  erreur d'ID scenario commun
             }
             string Appelant;
-            // Slot 0 found by the search at 952 is also logged as "NRC".
-            if (hdl == 0)
+            if ((Tab_Produits[0].Status_XML & 3) == 1)
             { Appelant = "NRC"; }
             else { Appelant = "DIN"; }
 
