@@ -74,6 +74,7 @@ public class UploadTests
             // Red: the device is missing.
             var tree = Harness.Get<TreeView>(form, "treeViewConfig");
             Assert.Equal(2, tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Switch actuator 2ch_ID_0034B2E5").ImageIndex);
+        }
     }
 
     [Fact]
