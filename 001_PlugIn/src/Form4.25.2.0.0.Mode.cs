@@ -620,9 +620,10 @@ namespace PlugIn
                         Upload.CloseConnection();
                         //Envoyer Reset
                         rep = Upload.Send_Ordre_Synchro(_theDevice, this);
-                        // The wait and poll run only when the synchro order did not time out. A
+                        // The wait and poll run only when the synchro order did not time out and
+                        // a device manager could be made (code 1: none, nothing to poll). A
                         // timeout is reported after the upload at 592.
-                        if (rep != (int)ReturnValue.TimeOut)
+                        if ((rep != (int)ReturnValue.TimeOut) && (rep != 1))
                         {
                             int tmp = 0;
                             // Centers the wait panel. A form 800 wide with a panel 300 wide gives

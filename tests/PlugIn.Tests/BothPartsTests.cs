@@ -35,6 +35,14 @@ public class BothPartsTests
             Assert.Contains("Connection error", dialogs[2]);
             Assert.Equal("TREE", form.G_Str_Etape);
         }
+        // Network discovery too: there is no device to poll after the synchro order.
+        using (var form = Harness.Open(new UnmanagedDevice(Harness.Sample())))
+        {
+            var dialogs = Harness.Answering(() => form.Mode_Upload(true), "Yes", "OK", "OK", "OK");
+
+            Assert.Contains("Connection error", dialogs[3]);
+            Assert.Equal("TREE", form.G_Str_Etape);
+        }
     }
 
     [Fact]
