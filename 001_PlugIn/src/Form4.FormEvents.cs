@@ -249,12 +249,12 @@ namespace PlugIn
 			listView_Histo.Columns.Add("Action", 380, HorizontalAlignment.Left);
 			G_bool_WidthChanging = false;
 			//---------------
-			int fuck;
+			int Resultat;
 			// A result of 0 means loaded and 1 means the device is unknown. In the unknown case
 			// the form is closed with no history entry and no selection.
-			fuck = Initialisation_Form();
+			Resultat = Initialisation_Form();
 			//---------------
-			if (fuck == 0)
+			if (Resultat == 0)
 			{
 				if (G_Language == "F")
 				{
