@@ -482,7 +482,7 @@ namespace PlugIn
             this.TradBar1.LargeChange = 1;
             this.TradBar1.Maximum = 175;
             this.TradBar1.Name = "TradBar1";
-            this.TradBar1.TickFrequency = G_Const_NbChannelInTab;
+            this.TradBar1.TickFrequency = 10;
             this.TradBar1.TickStyle = System.Windows.Forms.TickStyle.Both;
             this.TradBar1.Scroll += new System.EventHandler(this.TradBar1_Scroll);
             // 

@@ -509,7 +509,7 @@ namespace PlugIn
 					break;
 				case "F9" :
 					char Ret = Convert.ToChar(13);
-					char Tab = Convert.ToChar(G_Const_NbChannelInTab);
+					char Tab = Convert.ToChar(10);
 					char Tab2 = Convert.ToChar(9);
 					String vbCrLf = Convert.ToString(Ret) + Convert.ToString(Tab);
 					string fileName = Path.Combine(Path.GetTempPath(), "Test7_tab.txt");
@@ -641,7 +641,7 @@ namespace PlugIn
 					}
 				}
 				contextMenuStrip1.Items.Add("Close");
-				contextMenuStrip1.Items[i2].Name = Convert.ToString(G_Const_NbChannelInTab);
+				contextMenuStrip1.Items[i2].Name = Convert.ToString(10);
 				contextMenuStrip1.Visible = true;
 			}
 			Colorier_Config();
