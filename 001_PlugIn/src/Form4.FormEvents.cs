@@ -509,9 +509,9 @@ namespace PlugIn
 					break;
 				case "F9" :
 					char Ret = Convert.ToChar(13);
-					char Tab = Convert.ToChar(10);
+					char LineFeed = Convert.ToChar(10);
 					char Tab2 = Convert.ToChar(9);
-					String vbCrLf = Convert.ToString(Ret) + Convert.ToString(Tab);
+					String vbCrLf = Convert.ToString(Ret) + Convert.ToString(LineFeed);
 					string fileName = Path.Combine(Path.GetTempPath(), "Test7_tab.txt");
 					File.Delete(fileName);
 					// F9 rewrites the dump file from scratch with the first four scene tables,
