@@ -73,7 +73,7 @@ namespace PlugIn
 			//---------------
 			My_Table_Scen_NRC_DIN = new Table_Scen_NRC_DIN[5];
 			//---------------
-			for (int i1 = 0; i1 < 64; i1++)
+			for (int i1 = 0; i1 < G_Const_NbProdInTab; i1++)
 			{
 				// All three product tables have 64 products. Each channel gets its own array of
 				// G_Const_NbParamInTab parameters, so the tables keep the same shape.
@@ -84,7 +84,7 @@ namespace PlugIn
 				}
 			}
 			//---------------
-			for (int i1 = 0; i1 < 64; i1++)
+			for (int i1 = 0; i1 < G_Const_NbProdInTab; i1++)
 			{
 				Tab_Produits_Provi[i1] = new BuildingProduits();
 				for (int i2 = 0; i2 < G_Const_NbChannelInTab; i2++)
@@ -93,7 +93,7 @@ namespace PlugIn
 				}
 			}
 			//---------------
-			for (int i1 = 0; i1 < 64; i1++)
+			for (int i1 = 0; i1 < G_Const_NbProdInTab; i1++)
 			{
 				Tab_Produits_UPLoad[i1] = new BuildingProduits();
 				for (int i2 = 0; i2 < G_Const_NbChannelInTab; i2++)

@@ -51,9 +51,9 @@ namespace PlugIn
         };
         /////////////////////////////////////////////////////
         //
-        public static BuildingProduits[] Tab_Produits = new BuildingProduits[64];           // Nbre max de produits sur la ligne KNX
-        public static BuildingProduits[] Tab_Produits_Provi = new BuildingProduits[64];        // Nbre max de produits sur la ligne KNX
-        public static BuildingProduits[] Tab_Produits_UPLoad = new BuildingProduits[64];        // Nbre max de produits sur la ligne KNX
+        public static BuildingProduits[] Tab_Produits = new BuildingProduits[G_Const_NbProdInTab];           // Nbre max de produits sur la ligne KNX
+        public static BuildingProduits[] Tab_Produits_Provi = new BuildingProduits[G_Const_NbProdInTab];        // Nbre max de produits sur la ligne KNX
+        public static BuildingProduits[] Tab_Produits_UPLoad = new BuildingProduits[G_Const_NbProdInTab];        // Nbre max de produits sur la ligne KNX
         //
         /////////////////////////////////////////////////////
 
