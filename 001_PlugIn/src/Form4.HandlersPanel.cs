@@ -329,16 +329,16 @@ namespace PlugIn
 
                 Local_String = System.Convert.ToString(Tab_CPT[1]);
                 Local_String = Local_String.PadLeft(0x02, '0');
-                Local_String = Local_String + "/" + System.Convert.ToString(64);
+                Local_String = Local_String + "/" + System.Convert.ToString(G_Const_NbKO);
 
                 lab_NbKO.Text = Local_String;
-                if ((Tab_CPT[1] >= 64))
+                if ((Tab_CPT[1] >= G_Const_NbKO))
                 {
                     result = 1;
                     lab_NbKO.BackColor = System.Drawing.Color.Red;
                     Num_Cpt_KO = 2;
                 }
-                else if (Tab_CPT[1] >= (64 - 4))
+                else if (Tab_CPT[1] >= (G_Const_NbKO - 4))
                 {
                     lab_NbKO.BackColor = System.Drawing.Color.Yellow;
                 }
