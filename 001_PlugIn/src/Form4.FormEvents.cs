@@ -344,7 +344,6 @@ namespace PlugIn
 			{
 				String[] MsgButton1 = new String[3];
 				String[] MsgLabel1 = new String[5];
-				bool[] RetourDialogue1 = new bool[5];
 
 				MsgButton1[0] = "OK";
 				MsgButton1[1] = "";
@@ -510,7 +509,6 @@ namespace PlugIn
 				case "F9" :
 					char Ret = Convert.ToChar(13);
 					char LineFeed = Convert.ToChar(10);
-					char Tab2 = Convert.ToChar(9);
 					String vbCrLf = Convert.ToString(Ret) + Convert.ToString(LineFeed);
 					string fileName = Path.Combine(Path.GetTempPath(), "Test7_tab.txt");
 					File.Delete(fileName);
