@@ -81,8 +81,6 @@ namespace PlugIn
                         string[] result3;
                         result3 = Str_ValueName.Split(charSeparators);
 
-                        string[] result4;
-                        result4 = result2[0].Split(charSeparators);
                         // The first '_' segment must be at least 4 characters long. Longer than 7
                         // keeps the text from character 7, otherwise from character 4.
                         if (result3[0].Length > 7)
@@ -111,9 +109,7 @@ namespace PlugIn
 
                             //Pour forcer la mise a jour de l'activation du bouton NOUVEAU MODE
                             int Index_prod;
-                            int Index_KO;
                             Index_prod = NumProdetKO[0];
-                            Index_KO = NumProdetKO[1];
                             varI_Prod = Tab_Produits[Index_prod].indexXML;
                             varI_XML_KO = XML.XML_Get_nombre_KO(varI_Prod);
                             // The mode-change button is enabled only when the product's XML
@@ -300,7 +296,6 @@ namespace PlugIn
             System.Int32 Num_Cpt_KO = 0;
 
             {
-                var withBlock = this;
                 System.Int32[] Tab_CPT;
                 Tab_CPT = PlugInSubs.Comptage_Produits(Tab_Produits);
                 string Local_String;
@@ -582,12 +577,10 @@ namespace PlugIn
             but_ParamParDef.Enabled = true;
 
             int Index_prod;
-            int Index_KO;
             int[] NumProdetKO;
             NumProdetKO = Find_Produit_etKO();
 
             Index_prod = NumProdetKO[0];
-            Index_KO = NumProdetKO[1];
 
             int Index_XML_Prod;
             int NombreDeKO;
@@ -639,8 +632,6 @@ namespace PlugIn
             {
 
                 Int32 NumProd;
-                Int32 Nb_Prod_TreeView;
-                Nb_Prod_TreeView = treeViewConfig.Nodes.Count;
                 i = 0;
                 {
                     var withBlock = this;
