@@ -63,7 +63,6 @@ namespace PlugIn
             int Unic2;
             char c = Convert.ToChar(13);
             char c2 = Convert.ToChar(10);
-            char c3 = Convert.ToChar(0x9);
             //
             string message;
             string S = Convert.ToString(c) + Convert.ToString(c2);
@@ -179,8 +178,6 @@ namespace PlugIn
         {
             int DevParamUnic;
             int Val;
-            int NumScen;
-            int ValScen;
             for (int num_sortie = 0; num_sortie < NbSorties; num_sortie++)
             {
                 for (int j = 0; j < Form4.G_Const_NbChannelInTab; j++)
