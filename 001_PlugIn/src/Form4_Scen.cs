@@ -72,7 +72,7 @@ namespace PlugIn
             System.IO.File.Delete(fichier);
             //-----------------------------------
 
-            if (((int)Tab_Produits[0].Status_XML & 3) == 1)
+            if ((Tab_Produits[0].Status_XML & 3) == 1)
             {
                 foreach (EIBA.Interop.EtecDOM.IDeviceParameter Param in (EIBA.Interop.EtecDOM.IDeviceParameters)_theDevice.DeviceParameters)
                 {
@@ -236,7 +236,7 @@ namespace PlugIn
                 // holds the low ID nibble above num_touche, so num_touche must be 0 to 15. For
                 // example, ID 0x123 with key 5 gives 0x12 and 0x35.
                 unic2 = Convert.ToInt32(Table_Scene_IR[i].ID / 16);
-                MT.MT_Put_Param(_theDevice, Convert.ToInt32(unic2), Unic);
+                MT.MT_Put_Param(_theDevice, unic2, Unic);
                 //---
                 Unic = 0x060000 + (i * 0x100) + 2;
                 unic2 = (Convert.ToInt32((Table_Scene_IR[i].ID) & 15) * 16) | (Table_Scene_IR[i].num_touche);
