@@ -25,7 +25,6 @@ namespace PlugIn
         public void Delay(Int16 Value)
         {
             int XX = 0;
-            int valeur_retour;
             int OldSeconde = 0;
             int Seconde = 0;
             int diffSeconde = 0;
@@ -231,8 +230,6 @@ namespace PlugIn
                     
 
 
-                    int nb_Produit = XML.XML_Get_nombre_produit();
-
                     XML.XML_Produit IndexProduitSelect = new XML.XML_Produit();
                     // The root node's Tag holds the XML product index.
                     IndexProdXMLChoisi = (int)Node.Parent.Tag;
@@ -307,11 +304,9 @@ namespace PlugIn
 
                                     TreeNode MyNode = treeViewRef.Nodes[K];
                                     int NbEnfant1 = MyNode.Nodes.Count;
-                                    String TextEnfant1;
                                     for (int Y = 0; Y < NbEnfant1; Y++)
                                     {
                                         TreeNode MyNode2 = MyNode.Nodes[Y];
-                                        TextEnfant1 = MyNode2.Text;
 
                                         char[] CharTocut = { ' ' };
                                         string[] Mots = MyNode2.Text.Split(CharTocut);
@@ -363,7 +358,6 @@ namespace PlugIn
 
         private void TradBar1_Scroll(object sender, EventArgs e)
         {
-            int ChoixValParam;
             int BigCh;
             // The value is snapped down to a multiple of LargeChange (CoefAff) by integer
             // division. For example, with LargeChange 5, a value of 17 gives 17/5 = 3, then 3*5 =
@@ -404,7 +398,6 @@ namespace PlugIn
 
         private void but_Decrement_Click(object sender, EventArgs e)
         {
-            int ChoixValParam;
             int BigCh;
             // Steps down one LargeChange and snaps to a multiple. With LargeChange 5, a value of
             // 17 gives (17-5)/5 = 2, then 2*5 = 10; a value of 15 gives 10. The result is then
@@ -438,7 +431,6 @@ namespace PlugIn
 
         private void but_Increment_Click(object sender, EventArgs e)
         {
-            int ChoixValParam;
             int BigCh;
             // Steps up one LargeChange and snaps to a multiple. With LargeChange 5, a value of 17
             // gives (17+5)/5 = 4, then 4*5 = 20; a value of 15 gives 20. The result is then held
@@ -495,7 +487,6 @@ namespace PlugIn
             this.but_ParamParDef.Enabled = true;
             int[] param = Find_Produit_etKO();
             int indexTab = param[0];
-            int indexKO = param[1];
             int indexTabXML = Tab_Produits[indexTab].indexXML;
 
             int nbKO = XML.XML_Get_nombre_KO(indexTabXML);
@@ -662,8 +653,6 @@ namespace PlugIn
                 {
 
                     System.Windows.Forms.ListViewItem LItem = new System.Windows.Forms.ListViewItem();
-
-                    ListViewItem NewItem = new ListViewItem();
 
                     Compt = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].Type;
                     if (Compt == 1)
@@ -838,9 +827,6 @@ namespace PlugIn
         {
 
 
-            int CompTemp;
-            int TemporaryValueParam;
-            int valeurSelect;
             string Télégramme;
            
             int[] param = Find_Produit_etKO();
@@ -848,12 +834,6 @@ namespace PlugIn
             int indexKO = param[1];
 
             Tab_Produits[indexTab].Status_Modifie = true;
-
-
-            CompTemp = listViewParam.SelectedIndices.Count;
-
-
-            int ParamSelect = PlugInSubs.Get_Index_Param_inTab(Tab_Produits[indexTab], indexKO, listViewParam.SelectedIndices[0]);
 
 
           
@@ -918,18 +898,9 @@ namespace PlugIn
         private void listViewParam_SelectedIndexChanged(object sender, EventArgs e)
         {
             int CompTemp;
-            int IndexMySousValeur;
-            int TemporaryValueParam;
-            int Decalage;
-            int IndexSousEtuis;
             int ChoixValParam;
             string LibelleParam;
-            int NbrSousValeur;
-            int i, j;
-            string Familly;
-            string TemporaryString;
-            int IndexGame;
-            int nb_Ref_Max;
+            int i;
 
             string Type_Node_Select = treeViewConfig.SelectedNode.Name;
             
@@ -1140,7 +1111,6 @@ namespace PlugIn
             // Mono keeps the removed node as SelectedNode after Clear; .NET resets it to null.
             TV.SelectedNode = null;
             TV.Refresh();
-            int E_SizeRafraichissement, F;
             // Only slots below the first free index are shown.
             int IndexTabLibre = PlugInSubs.GetIndexTabLibre(TabP);
 
