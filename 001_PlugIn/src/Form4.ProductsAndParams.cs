@@ -325,16 +325,6 @@ namespace PlugIn
                                     }
                                 }
 
-                                // on recupere le bon produit
-                                int nb_Produit = XML.XML_Get_nombre_produit();
-
-                                XML.XML_Produit GetProd = new XML.XML_Produit();
-
-                                for (Int16 ii = 0; ii < nb_Produit; ii++)
-                                {
-                                    GetProd = XML.XML_Get_product(ii);
-                                }
-
                             }
 
 
