@@ -159,7 +159,7 @@ namespace PlugIn
                                 // Type roots are named "TYPE" so that treeViewRef_AfterSelect can
                                 // tell them from reference nodes. Their Tag keeps the XML product
                                 // index, as skipped products have no root.
-                                NewNode.Name = System.Convert.ToString("TYPE");
+                                NewNode.Name = "TYPE";
                                 NewNode.Tag = x;
                             }
                             else
@@ -965,7 +965,7 @@ namespace PlugIn
                                                 indexParamXML,
                                                 i);
 
-                                            listBoxValue.Items.Add((object)MyValueDep.description);
+                                            listBoxValue.Items.Add(MyValueDep.description);
 
                                             if (MyValueDep.description == Tab_Produits[indexTab].Tab_KO[indexKO].Tab_Param[indexParam].ValeurDescription)
                                             {
@@ -985,7 +985,7 @@ namespace PlugIn
                                                 IndexKOXML,
                                                 indexParamXML,
                                                 i);
-                                            listBoxValue.Items.Add((object)MyValue.description);
+                                            listBoxValue.Items.Add(MyValue.description);
                                             if (MyValue.description == Tab_Produits[indexTab].Tab_KO[indexKO].Tab_Param[indexParam].ValeurDescription)
                                             {
                                                 IndexChoisi = ChoixValParam;
@@ -1164,7 +1164,7 @@ namespace PlugIn
                                 {
                                     NewNode2 = NewNode.Nodes.Add("Channel" + System.Convert.ToString(Index_nbMecanisme + 1) + "_" + Global_Temp);
                                 }
-                                NewNode2.Name = System.Convert.ToString("KO");
+                                NewNode2.Name = "KO";
                                 NewNode2.ForeColor = System.Drawing.Color.Black;
                                 NewNode2.BackColor = System.Drawing.Color.White;
                             }
