@@ -631,7 +631,7 @@ namespace PlugIn
 
                         // The ID is shown as eight uppercase hex digits. For example, 0x1A2B
                         // becomes "00001A2B".
-                        string str = Convert.ToString((long)Tab_Produits[numProd].ID_produit, 16);
+                        string str = Convert.ToString(Tab_Produits[numProd].ID_produit, 16);
 
                         str = str.PadLeft(8, '0');
                         str = str.ToUpper();
@@ -779,7 +779,7 @@ namespace PlugIn
                     if (Tab_Produits[numProd].indexMT != -1)
                     {
                         // Unlike the mode change, this ID is at least six lowercase hex digits.
-                        Str1 = Convert.ToString((long)Tab_Produits[numProd].ID_produit, 16);
+                        Str1 = Convert.ToString(Tab_Produits[numProd].ID_produit, 16);
                         Str1 = Str1.PadLeft(6, '0');
                         MyStatus = "DIN ID" + Str1;
                     }

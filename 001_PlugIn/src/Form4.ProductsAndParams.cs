@@ -869,7 +869,7 @@ namespace PlugIn
 
 
             // The ID is shown as 8 upper-case hex digits. For example, 0x1A2B gives "00001A2B".
-            Télégramme = System.Convert.ToString((long) Tab_Produits[indexTab].ID_produit , 16);
+            Télégramme = System.Convert.ToString(Tab_Produits[indexTab].ID_produit , 16);
             Télégramme = Télégramme.PadLeft(8, '0');
             Télégramme = Télégramme.ToUpper();
             if (G_Language == "F")
@@ -1125,7 +1125,7 @@ namespace PlugIn
                     // table index, so they do not always run 0, 1, 2.
                     if (TabP[Index_NbProd].Status_Efface == false)
                     {
-                        String Global_Temp = System.Convert.ToString((long)TabP[Index_NbProd].ID_produit, 16);
+                        String Global_Temp = System.Convert.ToString(TabP[Index_NbProd].ID_produit, 16);
                         Global_Temp = Global_Temp.PadLeft(8, '0');
                         Global_Temp = Global_Temp.ToUpper();
 
