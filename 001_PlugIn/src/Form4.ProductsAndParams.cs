@@ -757,7 +757,7 @@ namespace PlugIn
             {
             while (Thread.CurrentThread.IsAlive == true)
             {
-                Thread.Sleep(G_Const_Consomation);
+                Thread.Sleep(200);
                 // A flag of exactly 1 makes the bar cycle by one unit per pass and wrap to 0 at
                 // Maximum.
                 if (FlagProgressBar1 == 1)
@@ -1028,11 +1028,11 @@ namespace PlugIn
                                     lab_ValueMin.Text = System.Convert.ToString(ValueTemp2);
 
                                     TradBar1.Top = 1;
-                                    TradBar1.Left = G_Const_NbChannelInTab;
-                                    // The scaled range is split into G_Const_NbChannelInTab
-                                    // intervals using integer division. For example, a range of
-                                    // 0..100 over 8 intervals gives a tick every 12.
-                                    TradBar1.TickFrequency = (ValueTemp1 - ValueTemp2) / G_Const_NbChannelInTab;
+                                    TradBar1.Left = 10;
+                                    // The scaled range is split into 10 intervals using integer
+                                    // division. For example, a range of 0..125 gives a tick
+                                    // every 12.
+                                    TradBar1.TickFrequency = (ValueTemp1 - ValueTemp2) / 10;
 
                                     // The stored value is capped at ValeurMax here, before the
                                     // bar's range is applied, so that the Value assignment below
