@@ -636,7 +636,7 @@ namespace PlugIn
                             progressBarSynchro.ForeColor = System.Drawing.Color.Red;
                             panelWaitSynchro.BringToFront();
                             this.Refresh();
-                            Delay(G_Const_NbParamInTab);
+                            Delay(30);
                             data = Upload.Read_Memory(@base, 0, 2);
                             this.Refresh();
                             // tmp ends at 1 only when data[0] is 0 and data[1] is 1, e.g. bytes
@@ -652,7 +652,7 @@ namespace PlugIn
                             this.Refresh();
                             while (tmp != 1 && NbPoll++ < 6)
                             {
-                                Delay(G_Const_NbChannelInTab);
+                                Delay(10);
                                 data = Upload.Read_Memory(@base, 0, 2);
                                 if (data[0] == 0x00)
                                     tmp = 1;
