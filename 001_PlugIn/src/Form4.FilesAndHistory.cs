@@ -21,12 +21,11 @@ namespace PlugIn
             byte valclear = 13;
             car = Convert.ToChar(valclear);
             char car2;
-            byte valclear2 = G_Const_NbChannelInTab;
+            byte valclear2 = 10;
             car2 = Convert.ToChar(valclear2);
             char tab;
             tab = (char)9;
-            // Every line ends with a carriage return followed by the character whose code is
-            // G_Const_NbChannelInTab.
+            // Every line ends with a carriage return followed by a line feed.
             string separ = Convert.ToString(car) + Convert.ToString(car2);
             string MyFileName = "";
 
