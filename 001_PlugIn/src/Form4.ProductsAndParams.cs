@@ -1,5 +1,3 @@
-#define Utile
-
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
