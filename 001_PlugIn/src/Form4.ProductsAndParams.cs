@@ -141,7 +141,7 @@ namespace PlugIn
                             String Global_Temp1 = System.Convert.ToString(GetProd.device_model);
                             int F;
                             TreeNode NewNode;
-                            TreeNode ParentNode;
+                            TreeNode RefNode;
                             for (F = 0; F < treeViewRef.Nodes.Count; F++)
                             {
                                 NewNode = treeViewRef.Nodes[F];
@@ -179,8 +179,8 @@ namespace PlugIn
                                 // The node text is the reference, a space, then Calberix. Code
                                 // that reads the node splits on the first space to get the
                                 // reference back.
-                                ParentNode = NewNode.Nodes.Add(Global_Str + Calberix);
-                                ParentNode.Name = System.Convert.ToString(GetProd.device_model);
+                                RefNode = NewNode.Nodes.Add(Global_Str + Calberix);
+                                RefNode.Name = System.Convert.ToString(GetProd.device_model);
                             }
 
                             break;
@@ -214,13 +214,13 @@ namespace PlugIn
                     TreeNode ParentNode = Node.Parent;
 
                     char[] separateur = { ' ' };
-                    string[] nomComplet;
+                    string[] Mots;
 
                     
                     Ref_temp = Node.Text;
-                    nomComplet = Ref_temp.Split(separateur);
+                    Mots = Ref_temp.Split(separateur);
                     // The text before the first space is the reference.
-                    Ref_temp = nomComplet[0];
+                    Ref_temp = Mots[0];
                     Ref_temp = Ref_temp.PadLeft(6, '0');
 
                     lab_RefChoisie.Text = Ref_temp;
@@ -228,20 +228,20 @@ namespace PlugIn
                     
 
 
-                    XML.XML_Produit IndexProduitSelect = new XML.XML_Produit();
+                    XML.XML_Produit ProduitSelect = new XML.XML_Produit();
                     // The root node's Tag holds the XML product index.
                     IndexProdXMLChoisi = (int)Node.Parent.Tag;
-                    IndexProduitSelect = XML.XML_Get_product(IndexProdXMLChoisi);
+                    ProduitSelect = XML.XML_Get_product(IndexProdXMLChoisi);
 
-                    if (ParentNode.Text == IndexProduitSelect.description)
+                    if (ParentNode.Text == ProduitSelect.description)
                     {
 
                         if (G_Language == "F")
-                            Ref_temp = System.Convert.ToString(IndexProduitSelect.nb_channel) + " voie";
+                            Ref_temp = System.Convert.ToString(ProduitSelect.nb_channel) + " voie";
                         else
-                            Ref_temp = System.Convert.ToString(IndexProduitSelect.nb_channel) + " channel";
+                            Ref_temp = System.Convert.ToString(ProduitSelect.nb_channel) + " channel";
 
-                        if (IndexProduitSelect.nb_channel > 1)
+                        if (ProduitSelect.nb_channel > 1)
                         {
                             Ref_temp = Ref_temp + "s";
                         }
@@ -507,13 +507,13 @@ namespace PlugIn
                 {
                     char[] separateur = { ' ' };
                     string nomComplet;
-                    string[] nomDeSonCompte;
+                    string[] Mots;
                     TreeNode Node;
 
                     nomComplet = treeViewRef.SelectedNode.Text;
-                    // nomDeSonCompte[0] is the reference and nomDeSonCompte[1] is the word after
+                    // Mots[0] is the reference and Mots[1] is the word after
                     // the first space of the selected node's text.
-                    nomDeSonCompte = nomComplet.Split(separateur);
+                    Mots = nomComplet.Split(separateur);
 
 
                     Node = treeViewRef.SelectedNode;
@@ -523,8 +523,8 @@ namespace PlugIn
 
                     int IndexProduitSelect = PlugInSubs.AddProductInTab(
                                 Tab_Produits,
-                                nomDeSonCompte[1],
-                                nomDeSonCompte[0],
+                                Mots[1],
+                                Mots[0],
                                 LocalIDProd,
                                 IndexProdXMLChoisi // indexProduitXML
                                 );
@@ -567,9 +567,9 @@ namespace PlugIn
                     string newStr;
 
                     if (G_Language == "F")
-                        newStr = "Ajout produit " + (Tab_Produits[IndexProduitSelect]).description + " " + nomDeSonCompte[0] + "_" + LocalIDProd;
+                        newStr = "Ajout produit " + (Tab_Produits[IndexProduitSelect]).description + " " + Mots[0] + "_" + LocalIDProd;
                     else
-                        newStr = "Device added " + (Tab_Produits[IndexProduitSelect]).description + " " + nomDeSonCompte[0] + "_" + LocalIDProd;
+                        newStr = "Device added " + (Tab_Produits[IndexProduitSelect]).description + " " + Mots[0] + "_" + LocalIDProd;
 
                     PlugInSubs.Add_Histo(newStr, listView_Histo);
 
@@ -624,74 +624,74 @@ namespace PlugIn
             listViewParam.Items.Clear();
             int NbParam;
             String LibelleComboBox;
-            int Compt;
-            int IndexKOChoisi;
+            int TypeParam;
+            int IndexProduitChoisi;
             int CompIndexAff = 0;
             int[] param = Find_Produit_etKO();
-            IndexKOChoisi = param[0];
+            IndexProduitChoisi = param[0];
             int indexKO = param[1];
 			// on met à jour seulement le listviewParam et On prepositionne le ListValue pour 
 			// avoir la bonne valeur pour les param à Tab_NbrKO == 1
-			NbParam = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].nb_ParamDep + Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].nb_ParamObl;
+			NbParam = Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].nb_ParamDep + Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].nb_ParamObl;
             // Dependent and mandatory parameters are counted together. Only those with M_Flag 1
             // get a row.
             for (int j = 0; j < NbParam; j++)
             {
-                if (Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].M_Flag == 1)
+                if (Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].M_Flag == 1)
                 {
 
                     System.Windows.Forms.ListViewItem LItem = new System.Windows.Forms.ListViewItem();
 
-                    Compt = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].Type;
-                    if (Compt == 1)
+                    TypeParam = Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].Type;
+                    if (TypeParam == 1)
                     {
-                        LibelleComboBox = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].ValeurDescription;
+                        LibelleComboBox = Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].ValeurDescription;
                         if (LibelleComboBox == null)
                         {
                             // A list parameter with no stored description is shown as "ERREUR"
                             // instead of an empty cell.
                             LibelleComboBox = "ERREUR";
                         }
-                        LItem.Text = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].Description;
-                        LItem.Name = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].Description;
+                        LItem.Text = Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].Description;
+                        LItem.Name = Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].Description;
                         LItem.SubItems.Add(LibelleComboBox);
                         listViewParam.Items.Add(LItem);
                         listViewParam.Refresh();
                     }
                     else
                     {
-                        if (Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].Family == "OBL")
+                        if (Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].Family == "OBL")
                         {
                             MyParam = XML.XML_Get_Param_Obligatoire(
-                                Tab_Produits[IndexKOChoisi].indexXML,
-                                Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].indexXML,
-                                Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].indexXML);
+                                Tab_Produits[IndexProduitChoisi].indexXML,
+                                Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].indexXML,
+                                Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].indexXML);
                         }
                         else
                         {
                             MyParam = XML.XML_Get_Param_Dependant(
-                                Tab_Produits[IndexKOChoisi].indexXML,
-                                Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].indexXML,
-                                Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].indexXML);
+                                Tab_Produits[IndexProduitChoisi].indexXML,
+                                Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].indexXML,
+                                Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].indexXML);
                         }
 
                         // The displayed value is the stored raw value times CoefAff. For example,
                         // a raw 12 with CoefAff 5 shows "Value = 60".
-                        LibelleComboBox = "Value = " + System.Convert.ToString((Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].ValeurChoisie) * MyParam.CoefAff);
-                        LItem.Text = Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].Description;
+                        LibelleComboBox = "Value = " + System.Convert.ToString((Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].ValeurChoisie) * MyParam.CoefAff);
+                        LItem.Text = Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].Description;
                         LItem.SubItems.Add(LibelleComboBox);
 
                         ListViewItem SubItem2 = listViewParam.Items.Add(LItem);
                     }
                     // indexPosAff records the list row showing this parameter, or -1 when it is
                     // hidden, so rows count only the displayed parameters.
-                    Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].indexPosAff = CompIndexAff;
+                    Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].indexPosAff = CompIndexAff;
                     CompIndexAff++;
 
                 }
                 else
                 {
-                    Tab_Produits[IndexKOChoisi].Tab_KO[indexKO].Tab_Param[j].indexPosAff = -1;
+                    Tab_Produits[IndexProduitChoisi].Tab_KO[indexKO].Tab_Param[j].indexPosAff = -1;
                 }
             }
         }
@@ -924,7 +924,7 @@ namespace PlugIn
                             listViewParam.Columns[0].Width = 160;
                             listViewParam.Columns[1].Width = 142;
 
-                            int VoieSelectionne = listViewParam.SelectedIndices[0];
+                            int IndexLigneSelect = listViewParam.SelectedIndices[0];
                             XML.XML_Param MyParam = new XML.XML_Param();
                             XML.XML_Param_Valeur MyValue = new XML.XML_Param_Valeur();
                             XML.XML_Param_Valeur MyValueDep = new XML.XML_Param_Valeur();
@@ -932,7 +932,7 @@ namespace PlugIn
                             int IndexKOXML = Tab_Produits[indexTab].Tab_KO[indexKO].indexXML;
 
                             int IndexProduitChoisi = indexTab;
-                            int indexParam = PlugInSubs.Get_Index_Param_inTab(Tab_Produits[indexTab], indexKO, VoieSelectionne);
+                            int indexParam = PlugInSubs.Get_Index_Param_inTab(Tab_Produits[indexTab], indexKO, IndexLigneSelect);
 
 
                             // Only parameters with M_Flag 1 can be edited. Type 1 uses the value
@@ -1127,18 +1127,18 @@ namespace PlugIn
                         Global_Temp = Global_Temp.PadLeft(8, '0');
                         Global_Temp = Global_Temp.ToUpper();
 
-                        string kk = TabP[Index_NbProd].description;
-                        if (kk != null)
+                        string LibelleProduit = TabP[Index_NbProd].description;
+                        if (LibelleProduit != null)
                         {
                             // Products whose description starts with "NRC" are shown as "Internal
                             // Output".
-                            if (kk.Substring(0, 3) == "NRC")
+                            if (LibelleProduit.Substring(0, 3) == "NRC")
                             {
-                                kk = "Internal Output";
+                                LibelleProduit = "Internal Output";
                             }
                         }
 
-                            Global_Temp = kk + "_ID_" + Global_Temp; 
+                            Global_Temp = LibelleProduit + "_ID_" + Global_Temp; 
                             TreeNode NewNode;
                             NewNode = TV.Nodes.Add(Global_Temp);
                             NewNode.ForeColor = System.Drawing.Color.Black;
