@@ -380,9 +380,9 @@ namespace PlugIn
 
                 // Controler qu'on n'excede pas le nombre maxi de produits stockes
                 Nb_Prod = PlugInSubs.GetIndexTabLibre(Tab_Produits);
-                int NbProd = Affiche_All_CPT();
+                int Depassement = Affiche_All_CPT();
 
-                if (NbProd == 0)
+                if (Depassement == 0)
                 {
                     // At most 64 entries (indices 0 to 63) fit before a save is needed. Products
                     // flagged deleted still occupy entries until Mode_Save purges them, so the
@@ -615,7 +615,7 @@ namespace PlugIn
                         }
                         PlugInSubs.Add_Histo(TmpStr, listView_Histo);
                         byte[] data;
-                        EIBA.Interop.EtecHawk.ADDRESS_SPACE @base = (EIBA.Interop.EtecHawk.ADDRESS_SPACE)2;
+                        EIBA.Interop.EtecHawk.ADDRESS_SPACE addressSpace = (EIBA.Interop.EtecHawk.ADDRESS_SPACE)2;
                         // The connection is closed before the synchro order is sent.
                         Upload.CloseConnection();
                         //Envoyer Reset
@@ -637,7 +637,7 @@ namespace PlugIn
                             panelWaitSynchro.BringToFront();
                             this.Refresh();
                             Delay(30);
-                            data = Upload.Read_Memory(@base, 0, 2);
+                            data = Upload.Read_Memory(addressSpace, 0, 2);
                             this.Refresh();
                             // tmp ends at 1 only when data[0] is 0 and data[1] is 1, e.g. bytes
                             // {0x00, 0x01}. {0x00, 0x02} gives 2 and {0x05, 0x01} gives 0, so
@@ -653,7 +653,7 @@ namespace PlugIn
                             while (tmp != 1 && NbPoll++ < 6)
                             {
                                 Delay(10);
-                                data = Upload.Read_Memory(@base, 0, 2);
+                                data = Upload.Read_Memory(addressSpace, 0, 2);
                                 if (data[0] == 0x00)
                                     tmp = 1;
                                 else
@@ -896,10 +896,10 @@ namespace PlugIn
                     string TmpStr;
                     int[] RetourSelection = new int[2];
                     RetourSelection = Find_Produit_etKO();
-                    int IndexChannel = RetourSelection[0];
+                    int IndexProduit = RetourSelection[0];
 
                     //Il faut le numero d'index XML
-                    int Index_XML = Tab_Produits[IndexChannel].indexXML;
+                    int Index_XML = Tab_Produits[IndexProduit].indexXML;
 
                     //Puis savoir s'il comporte des références
                     int NbRef = XML.XML_Get_NombreRefCalberix(Index_XML);
@@ -909,7 +909,7 @@ namespace PlugIn
                     {
                         string[] Liste = new string[NbRef];
                         {
-                            int Index_XML_product = Tab_Produits[IndexChannel].indexXML;
+                            int Index_XML_product = Tab_Produits[IndexProduit].indexXML;
                             for (int cpt = 0; cpt < NbRef; cpt++)
                             {
                                 Liste[cpt] = XML.XML_Get_RefCalberix_ByIndex(Index_XML_product, cpt + 1);
@@ -931,12 +931,12 @@ namespace PlugIn
                         if (Valeur != 99)
                         {
                             string OldRef;
-                            OldRef = Tab_Produits[IndexChannel].reference;
-                            Tab_Produits[IndexChannel].reference = Liste[Valeur];
+                            OldRef = Tab_Produits[IndexProduit].reference;
+                            Tab_Produits[IndexProduit].reference = Liste[Valeur];
 
                             labRef_1.Text = Liste[Valeur];
 
-                            TmpStr = Convert.ToString(Tab_Produits[IndexChannel].ID_produit, 16);
+                            TmpStr = Convert.ToString(Tab_Produits[IndexProduit].ID_produit, 16);
                             TmpStr = TmpStr.PadLeft(8, '0');
                             TmpStr = TmpStr.ToUpper();
                             if (G_Language == "F")
@@ -969,15 +969,15 @@ namespace PlugIn
                 string TmpStr;
                 int[] RetourSelection = new int[2];
                 RetourSelection = Find_Produit_etKO();
-                int IndexChannel = RetourSelection[0];
+                int IndexProduit = RetourSelection[0];
 
                 // Products with (Status_XML & 3) == 2 cannot change ID.
-                if ((Tab_Produits[IndexChannel].Status_XML & 3) != 2)
+                if ((Tab_Produits[IndexProduit].Status_XML & 3) != 2)
                 {
                     System.UInt32 OldID;
-                    OldID = Tab_Produits[IndexChannel].ID_produit;
+                    OldID = Tab_Produits[IndexProduit].ID_produit;
 
-                    TmpStr = Convert.ToString(Tab_Produits[IndexChannel].ID_produit, 16);
+                    TmpStr = Convert.ToString(Tab_Produits[IndexProduit].ID_produit, 16);
                     TmpStr = TmpStr.ToUpper();
                     TmpStr = TmpStr.PadLeft(8, '0');
                     // The ID is edited as 8 upper-case hex digits, so the largest entry, FFFFFFFF,
@@ -991,16 +991,16 @@ namespace PlugIn
                     if (Retour != "ESCAPE")
                     {
                         // Convert.ToUInt32 with base 16 throws a FormatException on non-hex input.
-                        Tab_Produits[IndexChannel].ID_produit = Convert.ToUInt32(Retour, 16);
-                        Tab_Produits[IndexChannel].Status_Modifie = true;
-                        Tab_Produits[IndexChannel].Status_NewID = true;
+                        Tab_Produits[IndexProduit].ID_produit = Convert.ToUInt32(Retour, 16);
+                        Tab_Produits[IndexProduit].Status_Modifie = true;
+                        Tab_Produits[IndexProduit].Status_NewID = true;
                         // Status_ETS is reset and Status_NewID is set, so the next save sends the
                         // ID through MT_Modifier_ID.
-                        Tab_Produits[IndexChannel].Status_ETS = 0;
+                        Tab_Produits[IndexProduit].Status_ETS = 0;
                         labID.Text = Retour;
 
                         //Ref_1 et Ref_2 modifier ID scénarios NRC/DIN
-                        if ((Tab_Produits[IndexChannel].Status_XML & 3) == 3)
+                        if ((Tab_Produits[IndexProduit].Status_XML & 3) == 3)
                         {
                             // Scenario slots that held the old ID are moved to the new one, so
                             // Mode_Edit_ScenNRC still finds them.
@@ -1009,7 +1009,7 @@ namespace PlugIn
 
                                 if (My_Table_Scen_NRC_DIN[j].Num_ID == OldID)
                                 {
-                                    My_Table_Scen_NRC_DIN[j].Num_ID = Tab_Produits[IndexChannel].ID_produit;
+                                    My_Table_Scen_NRC_DIN[j].Num_ID = Tab_Produits[IndexProduit].ID_produit;
                                     G_FlagSauvegarde_Scen_NRC_DIN = true;
                                 }
                             }
@@ -1025,9 +1025,9 @@ namespace PlugIn
                     TmpStr = TmpStr.PadLeft(8, '0');
                     this.Colorier_Config();
                     if (G_Language == "F")
-                        TmpStr = "Modif. produit " + Tab_Produits[IndexChannel].description + ":ID" + TmpStr + "-->" + Retour;
+                        TmpStr = "Modif. produit " + Tab_Produits[IndexProduit].description + ":ID" + TmpStr + "-->" + Retour;
                     else
-                        TmpStr = "Device modif. " + Tab_Produits[IndexChannel].description + ":ID" + TmpStr + "-->" + Retour;
+                        TmpStr = "Device modif. " + Tab_Produits[IndexProduit].description + ":ID" + TmpStr + "-->" + Retour;
                     PlugInSubs.Add_Histo(TmpStr, listView_Histo);
                 }
             }
@@ -1227,10 +1227,10 @@ namespace PlugIn
                     MyClavierVirtuel[5].Enabled = false;
 
                 // Peut sauvegarder si une modif
-                int tass = 0;
+                int FlagSortieModif = 0;
                 // The save button [6] is enabled only when Test_Modif_ForSave reports a change.
-                tass = Test_Modif_ForSave();
-                if (tass != 0)
+                FlagSortieModif = Test_Modif_ForSave();
+                if (FlagSortieModif != 0)
                     MyClavierVirtuel[6].Enabled = true;
                 else
                     MyClavierVirtuel[6].Enabled = false;
