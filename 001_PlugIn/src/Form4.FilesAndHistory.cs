@@ -260,7 +260,7 @@ namespace PlugIn
             // The indexMT of product 0 and of its channels is saved here and restored after
             // Complete_Config_From_XML. The array holds channels 1 to 8, so product 0 may have at
             // most 8 channels.
-            int numprod = Tab_Produits[0].indexMT;
+            int oldIndexMT = Tab_Produits[0].indexMT;
             for (int i = 0; i < Tab_Produits[0].nb_KO; i++)
             {
                 indexMT[i + 1] = Tab_Produits[0].Tab_KO[i + 1].indexMT;
@@ -284,11 +284,11 @@ namespace PlugIn
 
                     if (MyExt == ".klf")
                     {
-                        string[] path = System.IO.File.ReadAllLines(MyFileName);
-                        int nLine = path.Length;
+                        string[] lignes = System.IO.File.ReadAllLines(MyFileName);
+                        int nLine = lignes.Length;
                         int ind = 0;
-                        int Index_MT = 0;
-                        string lignedescr = path[0];
+                        int Index_Prod = 0;
+                        string lignedescr = lignes[0];
                         SplitString = lignedescr.Split(tab);
                         valASCII = Convert.ToInt32(SplitString[0]);
                         int type_produit = Convert.ToInt32(SplitString[1]);
@@ -315,7 +315,7 @@ namespace PlugIn
 
                             while (ind < nLine)
                             {
-                                lignedescr = path[ind];
+                                lignedescr = lignes[ind];
                                 SplitString = lignedescr.Split(tab);
                                 valASCII = Convert.ToInt32(SplitString[0]);
                                 // Device parameter lines (key bits 16-23 equal to 0x05) are always
@@ -327,28 +327,28 @@ namespace PlugIn
                                     break;
                                 }
                                 type_produit = Convert.ToInt32(SplitString[1]);
-                                Tab_Produits[Index_MT].device_model = type_produit;
-                                Tab_Produits[Index_MT].Status_New = true;
+                                Tab_Produits[Index_Prod].device_model = type_produit;
+                                Tab_Produits[Index_Prod].Status_New = true;
 
                                 ind++;
-                                lignedescr = path[ind];
+                                lignedescr = lignes[ind];
                                 SplitString = lignedescr.Split(tab);
                                 valASCII = Convert.ToInt32(SplitString[1]);
                                 ind++;
-                                lignedescr = path[ind];
+                                lignedescr = lignes[ind];
                                 SplitString = lignedescr.Split(tab);
                                 // The ID is rebuilt from the two lines the export writes at keys
                                 // +1 and +2: low word plus high word times 65536. For example,
                                 // 22136 and 4660 give 0x12345678.
                                 valASCII = valASCII + (Convert.ToInt32(SplitString[1]) * 65536);
-                                Tab_Produits[Index_MT].ID_produit = unchecked((uint)valASCII);
+                                Tab_Produits[Index_Prod].ID_produit = unchecked((uint)valASCII);
 
                                 ind++;
-                                lignedescr = path[ind];
+                                lignedescr = lignes[ind];
                                 SplitString = lignedescr.Split(tab);
                                 valASCII = Convert.ToInt32(SplitString[0]);
                                 type_produit = Convert.ToInt32(SplitString[1]);
-                                Tab_Produits[Index_MT].nb_KO = type_produit;
+                                Tab_Produits[Index_Prod].nb_KO = type_produit;
                                 int nKo = type_produit;
                                 // These skip the Ver_Soft line and the constant "0" line, then
                                 // move past the nb_KO line to the first channel block.
@@ -362,11 +362,11 @@ namespace PlugIn
                                 // G_Const_NbParamInTab further on.
                                 for (int j = 1; j < nKo + 1; j++)
                                 {
-                                    lignedescr = path[ind];
+                                    lignedescr = lignes[ind];
                                     SplitString = lignedescr.Split(tab);
                                     valASCII = Convert.ToInt32(SplitString[0]);
                                     type_produit = Convert.ToInt32(SplitString[1]);
-                                    Tab_Produits[Index_MT].Tab_KO[j].CodeKO = type_produit;
+                                    Tab_Produits[Index_Prod].Tab_KO[j].CodeKO = type_produit;
                                     ind++;
                                     ind++;
                                     ind++;
@@ -375,17 +375,17 @@ namespace PlugIn
                                     int IndParam = 0;
                                     for (int k = 0; k < G_Const_NbParamInTab; k++)
                                     {
-                                        lignedescr = path[ind];
+                                        lignedescr = lignes[ind];
                                         SplitString = lignedescr.Split(tab);
                                         valASCII = Convert.ToInt32(SplitString[0]);
                                         type_produit = Convert.ToInt32(SplitString[1]);
-                                        Tab_Produits[Index_MT].Tab_KO[j].Tab_Param[IndParam].NumParam = type_produit;
+                                        Tab_Produits[Index_Prod].Tab_KO[j].Tab_Param[IndParam].NumParam = type_produit;
 
-                                        lignedescr = path[ind + G_Const_NbParamInTab];
+                                        lignedescr = lignes[ind + G_Const_NbParamInTab];
                                         SplitString = lignedescr.Split(tab);
                                         valASCII = Convert.ToInt32(SplitString[0]);
                                         type_produit = Convert.ToInt32(SplitString[1]);
-                                        Tab_Produits[Index_MT].Tab_KO[j].Tab_Param[IndParam].ValeurChoisie = type_produit;
+                                        Tab_Produits[Index_Prod].Tab_KO[j].Tab_Param[IndParam].ValeurChoisie = type_produit;
 
                                         IndParam++;
                                         ind++;
@@ -395,7 +395,7 @@ namespace PlugIn
                                     ind += G_Const_NbParamInTab;
                                 }
 
-                                Index_MT++;
+                                Index_Prod++;
                             }
                             if ((oldStatus_XML & 3) == 1)
                             {
@@ -413,7 +413,7 @@ namespace PlugIn
                                         // does not matter.
                                         for (int i = 0; i < (Tab_Produits[0].nb_KO * 10); i++)
                                         {
-                                            string linedescr = path[ind + i];
+                                            string linedescr = lignes[ind + i];
                                             SplitString = linedescr.Split(tab);
                                             valASCII = Convert.ToInt32(SplitString[0]);
                                             if (Param_UID == valASCII)                          // Param ETS = Param fichier
@@ -429,7 +429,7 @@ namespace PlugIn
                             // Complete_Config_From_XML gets the number of products read from the
                             // file. The flags set afterwards make every product refresh on the
                             // next pass.
-                            PlugInSubs.Complete_Config_From_XML(Tab_Produits, Index_MT);
+                            PlugInSubs.Complete_Config_From_XML(Tab_Produits, Index_Prod);
                             int Nb_Prod = PlugInSubs.Get_NbProd_InTab(Tab_Produits);
                             if (Nb_Prod > 1)
                             {
@@ -442,7 +442,7 @@ namespace PlugIn
                             Tab_Produits[0].Status_New = false;
                             Tab_Produits[0].Status_Modifie = true;           // pour forcer la mise a jour des controles dans  Complete_Config_From_XML
                             Tab_Produits[0].Status_NewID = true;
-                            Tab_Produits[0].indexMT = numprod;
+                            Tab_Produits[0].indexMT = oldIndexMT;
                             for (int i = 0; i < Tab_Produits[0].nb_KO; i++)
                             {
                                 Tab_Produits[0].Tab_KO[i + 1].indexMT = indexMT[i + 1];
@@ -599,8 +599,8 @@ namespace PlugIn
 
                 for (int j = 0; j < nKO_XML; j++)
                 {
-                    int IdxKOXML = Tab_Produits[numProd].indexXML;
-                    MyInput1[j] = XML.XML_Get_KO(j, IdxKOXML).description;
+                    int IdxProdXML = Tab_Produits[numProd].indexXML;
+                    MyInput1[j] = XML.XML_Get_KO(j, IdxProdXML).description;
                 }
 
                 MyForm_InputList = new Form_input_List(MyInput1, "Choisissez un Mode");
@@ -647,10 +647,10 @@ namespace PlugIn
                 RAJ_MyClavierVirtuel();
                 // After the rebuild, the product is looked up as the last non-erased product node,
                 // and the channel is reselected by the index captured before the tree was rebuilt.
-                int IndextabVoie = PlugInSubs.GetNbrProduisNonEfftInTab(Tab_Produits);
-                if (IndextabVoie > 0) IndextabVoie--;
-                treeViewConfig.Nodes[IndextabVoie].Collapse();
-                treeViewConfig.SelectedNode = treeViewConfig.Nodes[IndextabVoie].Nodes[idxVoieSelect];
+                int IndexNodeProd = PlugInSubs.GetNbrProduisNonEfftInTab(Tab_Produits);
+                if (IndexNodeProd > 0) IndexNodeProd--;
+                treeViewConfig.Nodes[IndexNodeProd].Collapse();
+                treeViewConfig.SelectedNode = treeViewConfig.Nodes[IndexNodeProd].Nodes[idxVoieSelect];
                 RAJ_Affich_ListParam();
             }
         }
