@@ -717,7 +717,6 @@ namespace PlugIn
                         for (int k = 0; k < NbBoucle; k++)
                         {
                             ListViewItem itm = new ListViewItem();
-                            ListViewItem itm1 = new ListViewItem();
                             if (Form4.Tab_Produits[i].Tab_KO[j].Tab_Param[k].M_Flag == 1)
                             {
                                 MyStr = Form4.Tab_Produits[i].Tab_KO[j].Tab_Param[k].Description;
@@ -1204,7 +1203,6 @@ namespace PlugIn
                                                 // workspace row the target.
                                                 NumProdFromCopy = i;
                                                 string[] LstProdStr = new string[LstProdSide[0]];
-                                                int[] LstConformite = new int[LstProdSide[0]];
                                                 for (int k = 0; k < LstProdSide[0]; k++)
                                                 {
                                                     StrID_Prod = Convert.ToString(Form4.Tab_Produits[LstProdSide[k + 1]].ID_produit, 16);
@@ -1290,7 +1288,6 @@ namespace PlugIn
                     for (int l = 0; l < NbBoucle; l++)
                     {
                         ListViewItem itm = new ListViewItem();
-                        ListViewItem itm1 = new ListViewItem();
                         if (Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].M_Flag == 1)
                         {
                             MyStr = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Description;
