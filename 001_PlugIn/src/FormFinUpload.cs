@@ -1013,64 +1013,64 @@ namespace PlugIn
                                         if (FormDialogue2.RetourDialogue1[1])
                                         {
                                             // Il faut ajouter le produit dans la config
-                                            int NumClicked = PlugInSubs.GetIndexTabLibre(Form4.Tab_Produits);
-                                            Form4.Tab_Produits[NumClicked].indexMT = -1;
-                                            Form4.Tab_Produits[NumClicked].description = Form4.Tab_Produits_UPLoad[i].description;
-                                            Form4.Tab_Produits[NumClicked].device_model = Form4.Tab_Produits_UPLoad[i].device_model;
-                                            Form4.Tab_Produits[NumClicked].ID_produit = Form4.Tab_Produits_UPLoad[i].ID_produit;
-                                            Form4.Tab_Produits[NumClicked].indexXML = Form4.Tab_Produits_UPLoad[i].indexXML;
-                                            Form4.Tab_Produits[NumClicked].nb_KO = Form4.Tab_Produits_UPLoad[i].nb_KO;
-                                            Form4.Tab_Produits[NumClicked].type_media = Form4.Tab_Produits_UPLoad[i].type_media;
-                                            Form4.Tab_Produits[NumClicked].Status_XML = Form4.Tab_Produits_UPLoad[i].Status_XML;
-                                            Form4.Tab_Produits[NumClicked].reference = Form4.Tab_Produits_UPLoad[i].reference;
-                                            Form4.Tab_Produits[NumClicked].image = Form4.Tab_Produits_UPLoad[i].image;
-                                            Form4.Tab_Produits[NumClicked].Ver_Soft = Form4.Tab_Produits_UPLoad[i].Ver_Soft;
-                                            Form4.Tab_Produits[NumClicked].Consomation = Form4.Tab_Produits_UPLoad[i].Consomation;
-                                            Form4.Tab_Produits[NumClicked].Status_Efface = false;
-                                            Form4.Tab_Produits[NumClicked].Status_Modifie = true;
-                                            Form4.Tab_Produits[NumClicked].Status_New = true;
-                                            Form4.Tab_Produits[NumClicked].Status_NewID = false;
-                                            Form4.Tab_Produits[NumClicked].Status_ETS = 1;
+                                            int NewIndex = PlugInSubs.GetIndexTabLibre(Form4.Tab_Produits);
+                                            Form4.Tab_Produits[NewIndex].indexMT = -1;
+                                            Form4.Tab_Produits[NewIndex].description = Form4.Tab_Produits_UPLoad[i].description;
+                                            Form4.Tab_Produits[NewIndex].device_model = Form4.Tab_Produits_UPLoad[i].device_model;
+                                            Form4.Tab_Produits[NewIndex].ID_produit = Form4.Tab_Produits_UPLoad[i].ID_produit;
+                                            Form4.Tab_Produits[NewIndex].indexXML = Form4.Tab_Produits_UPLoad[i].indexXML;
+                                            Form4.Tab_Produits[NewIndex].nb_KO = Form4.Tab_Produits_UPLoad[i].nb_KO;
+                                            Form4.Tab_Produits[NewIndex].type_media = Form4.Tab_Produits_UPLoad[i].type_media;
+                                            Form4.Tab_Produits[NewIndex].Status_XML = Form4.Tab_Produits_UPLoad[i].Status_XML;
+                                            Form4.Tab_Produits[NewIndex].reference = Form4.Tab_Produits_UPLoad[i].reference;
+                                            Form4.Tab_Produits[NewIndex].image = Form4.Tab_Produits_UPLoad[i].image;
+                                            Form4.Tab_Produits[NewIndex].Ver_Soft = Form4.Tab_Produits_UPLoad[i].Ver_Soft;
+                                            Form4.Tab_Produits[NewIndex].Consomation = Form4.Tab_Produits_UPLoad[i].Consomation;
+                                            Form4.Tab_Produits[NewIndex].Status_Efface = false;
+                                            Form4.Tab_Produits[NewIndex].Status_Modifie = true;
+                                            Form4.Tab_Produits[NewIndex].Status_New = true;
+                                            Form4.Tab_Produits[NewIndex].Status_NewID = false;
+                                            Form4.Tab_Produits[NewIndex].Status_ETS = 1;
                                             // Copies channels 1 to nb_KO field by field, and for
                                             // each channel parameters 0 to nb_ParamDep +
                                             // nb_ParamObl - 1.
-                                            for (int k = 1; k < Form4.Tab_Produits[NumClicked].nb_KO + 1; k++)
+                                            for (int k = 1; k < Form4.Tab_Produits[NewIndex].nb_KO + 1; k++)
                                             {
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].channel = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].channel;
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].description;
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexXML;
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].indexMT = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexMT;
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].CodeKO = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].CodeKO;
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].nb_ParamDep = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamDep;
-                                                Form4.Tab_Produits[NumClicked].Tab_KO[k].nb_ParamObl = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamObl;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].channel = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].channel;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].description;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexXML;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].indexMT = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexMT;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].CodeKO = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].CodeKO;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].nb_ParamDep = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamDep;
+                                                Form4.Tab_Produits[NewIndex].Tab_KO[k].nb_ParamObl = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamObl;
                                                 int NbPTotal = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamDep + Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamObl;
                                                 for (int l = 0; l < NbPTotal; l++)
                                                 {
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Aide = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Aide;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Description;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Family = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Family;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Groupe = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Groupe;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].indexXML;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].M_Flag = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].M_Flag;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Type = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Type;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurChoisie = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurChoisie;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurDescription = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurDescription;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurMax = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMax;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurMin = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMin;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].NumParam = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].NumParam;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].GrpAddrRef = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].GrpAddrRef;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].FromVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].FromVersion;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ToVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ToVersion;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Aide = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Aide;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Description;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Family = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Family;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Groupe = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Groupe;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].indexXML;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].M_Flag = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].M_Flag;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Type = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Type;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurChoisie = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurChoisie;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurDescription = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurDescription;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurMax = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMax;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurMin = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMin;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].NumParam = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].NumParam;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].GrpAddrRef = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].GrpAddrRef;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].FromVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].FromVersion;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ToVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ToVersion;
                                                 }
                                             }
                                             // 1024 * 32 is 32768, the one-side-only flag. ~ on a
                                             // ushort yields an int, so the result is cast back:
                                             // 0x8803 & ~0x8000 gives 0x0803.
                                             Form4.Tab_Produits_UPLoad[i].Status_XML = (ushort)(Form4.Tab_Produits_UPLoad[i].Status_XML & ~(ushort)(1024 * 32));
-                                            Form4.Tab_Produits[NumClicked].Status_XML = (ushort)(Form4.Tab_Produits[NumClicked].Status_XML & ~(ushort)(1024 * 32));
+                                            Form4.Tab_Produits[NewIndex].Status_XML = (ushort)(Form4.Tab_Produits[NewIndex].Status_XML & ~(ushort)(1024 * 32));
                                             Status &= ~128;
                                             Form4.Tab_Produits_UPLoad[i].Status_ETS = 1;
-                                            StrID_Prod = Convert.ToString(Form4.Tab_Produits[NumClicked].ID_produit, 16);
+                                            StrID_Prod = Convert.ToString(Form4.Tab_Produits[NewIndex].ID_produit, 16);
                                             StrID_Prod = StrID_Prod.PadLeft(8, '0'); StrID_Prod = StrID_Prod.ToUpper();
                                             if (Form4.G_Language == "F") { PlugInSubs.Add_Histo("ID " + StrID_Prod + " ajouté", listView_Histo); }
                                             else { PlugInSubs.Add_Histo("ID " + StrID_Prod + " added", listView_Histo); }
@@ -1136,58 +1136,58 @@ namespace PlugIn
                                             }
                                             else
                                             {
-                                                int NumClicked = PlugInSubs.GetIndexTabLibre(Form4.Tab_Produits);
-                                                Form4.Tab_Produits[NumClicked].Status_Efface = false;
-                                                Form4.Tab_Produits[NumClicked].Status_Modifie = true;
-                                                Form4.Tab_Produits[NumClicked].indexMT = -1;
-                                                Form4.Tab_Produits[NumClicked].Status_New = true;
-                                                Form4.Tab_Produits[NumClicked].Status_NewID = false;
-                                                Form4.Tab_Produits[NumClicked].description = Form4.Tab_Produits_UPLoad[i].description;
-                                                Form4.Tab_Produits[NumClicked].device_model = Form4.Tab_Produits_UPLoad[i].device_model;
-                                                Form4.Tab_Produits[NumClicked].ID_produit = Form4.Tab_Produits_UPLoad[i].ID_produit;
-                                                Form4.Tab_Produits[NumClicked].indexXML = Form4.Tab_Produits_UPLoad[i].indexXML;
-                                                Form4.Tab_Produits[NumClicked].nb_KO = Form4.Tab_Produits_UPLoad[i].nb_KO;
-                                                Form4.Tab_Produits[NumClicked].type_media = Form4.Tab_Produits_UPLoad[i].type_media;
-                                                Form4.Tab_Produits[NumClicked].Status_XML = Form4.Tab_Produits_UPLoad[i].Status_XML;
-                                                Form4.Tab_Produits[NumClicked].reference = Form4.Tab_Produits_UPLoad[i].reference;
-                                                Form4.Tab_Produits[NumClicked].image = Form4.Tab_Produits_UPLoad[i].image;
-                                                Form4.Tab_Produits[NumClicked].Ver_Soft = Form4.Tab_Produits_UPLoad[i].Ver_Soft;
-                                                Form4.Tab_Produits[NumClicked].Consomation = Form4.Tab_Produits_UPLoad[i].Consomation;
-                                                Form4.Tab_Produits[NumClicked].Status_ETS = 1;
-                                                for (int k = 1; k < Form4.Tab_Produits[NumClicked].nb_KO + 1; k++)
+                                                int NewIndex = PlugInSubs.GetIndexTabLibre(Form4.Tab_Produits);
+                                                Form4.Tab_Produits[NewIndex].Status_Efface = false;
+                                                Form4.Tab_Produits[NewIndex].Status_Modifie = true;
+                                                Form4.Tab_Produits[NewIndex].indexMT = -1;
+                                                Form4.Tab_Produits[NewIndex].Status_New = true;
+                                                Form4.Tab_Produits[NewIndex].Status_NewID = false;
+                                                Form4.Tab_Produits[NewIndex].description = Form4.Tab_Produits_UPLoad[i].description;
+                                                Form4.Tab_Produits[NewIndex].device_model = Form4.Tab_Produits_UPLoad[i].device_model;
+                                                Form4.Tab_Produits[NewIndex].ID_produit = Form4.Tab_Produits_UPLoad[i].ID_produit;
+                                                Form4.Tab_Produits[NewIndex].indexXML = Form4.Tab_Produits_UPLoad[i].indexXML;
+                                                Form4.Tab_Produits[NewIndex].nb_KO = Form4.Tab_Produits_UPLoad[i].nb_KO;
+                                                Form4.Tab_Produits[NewIndex].type_media = Form4.Tab_Produits_UPLoad[i].type_media;
+                                                Form4.Tab_Produits[NewIndex].Status_XML = Form4.Tab_Produits_UPLoad[i].Status_XML;
+                                                Form4.Tab_Produits[NewIndex].reference = Form4.Tab_Produits_UPLoad[i].reference;
+                                                Form4.Tab_Produits[NewIndex].image = Form4.Tab_Produits_UPLoad[i].image;
+                                                Form4.Tab_Produits[NewIndex].Ver_Soft = Form4.Tab_Produits_UPLoad[i].Ver_Soft;
+                                                Form4.Tab_Produits[NewIndex].Consomation = Form4.Tab_Produits_UPLoad[i].Consomation;
+                                                Form4.Tab_Produits[NewIndex].Status_ETS = 1;
+                                                for (int k = 1; k < Form4.Tab_Produits[NewIndex].nb_KO + 1; k++)
                                                 {
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].channel = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].channel;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].description;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexXML;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].indexMT = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexMT;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].CodeKO = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].CodeKO;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].nb_ParamDep = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamDep;
-                                                    Form4.Tab_Produits[NumClicked].Tab_KO[k].nb_ParamObl = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamObl;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].channel = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].channel;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].description;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexXML;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].indexMT = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].indexMT;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].CodeKO = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].CodeKO;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].nb_ParamDep = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamDep;
+                                                    Form4.Tab_Produits[NewIndex].Tab_KO[k].nb_ParamObl = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamObl;
                                                     int NbPTotal = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamDep + Form4.Tab_Produits_UPLoad[i].Tab_KO[k].nb_ParamObl;
                                                     for (int l = 0; l < NbPTotal; l++)
                                                     {
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Aide = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Aide;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Description;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Family = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Family;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Groupe = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Groupe;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].indexXML;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].M_Flag = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].M_Flag;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].Type = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Type;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurChoisie = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurChoisie;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurDescription = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurDescription;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurMax = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMax;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ValeurMin = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMin;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].NumParam = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].NumParam;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].GrpAddrRef = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].GrpAddrRef;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].FromVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].FromVersion;
-                                                        Form4.Tab_Produits[NumClicked].Tab_KO[k].Tab_Param[l].ToVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ToVersion;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Aide = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Aide;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Description = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Description;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Family = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Family;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Groupe = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Groupe;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].indexXML = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].indexXML;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].M_Flag = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].M_Flag;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].Type = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].Type;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurChoisie = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurChoisie;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurDescription = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurDescription;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurMax = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMax;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ValeurMin = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ValeurMin;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].NumParam = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].NumParam;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].GrpAddrRef = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].GrpAddrRef;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].FromVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].FromVersion;
+                                                        Form4.Tab_Produits[NewIndex].Tab_KO[k].Tab_Param[l].ToVersion = Form4.Tab_Produits_UPLoad[i].Tab_KO[k].Tab_Param[l].ToVersion;
                                                     }
                                                 }
                                                 Form4.Tab_Produits_UPLoad[i].Status_XML = (ushort)(Form4.Tab_Produits_UPLoad[i].Status_XML & ~(ushort)(1024 * 32));
-                                                Form4.Tab_Produits[NumClicked].Status_XML = (ushort)(Form4.Tab_Produits[NumClicked].Status_XML & ~(ushort)(1024 * 32));
+                                                Form4.Tab_Produits[NewIndex].Status_XML = (ushort)(Form4.Tab_Produits[NewIndex].Status_XML & ~(ushort)(1024 * 32));
                                                 Status &= ~128;
                                                 Form4.Tab_Produits_UPLoad[i].Status_ETS = 1;
-                                                StrID_Prod = Convert.ToString(Form4.Tab_Produits[NumClicked].ID_produit, 16);
+                                                StrID_Prod = Convert.ToString(Form4.Tab_Produits[NewIndex].ID_produit, 16);
                                                 StrID_Prod =  StrID_Prod.PadLeft(8, '0');     StrID_Prod = StrID_Prod.ToUpper();
                                                 if (Form4.G_Language == "F") { PlugInSubs.Add_Histo("ID " + StrID_Prod + " ajouté", listView_Histo); }
                                                 else { PlugInSubs.Add_Histo("ID " + StrID_Prod + " added", listView_Histo); }
