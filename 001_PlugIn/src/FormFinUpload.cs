@@ -1717,22 +1717,22 @@ namespace PlugIn
             int[] Compteur = new int[8];
             Compteur = PlugInSubs.Comptage_Produits(Form4.Tab_Produits);
 
-            lab_FU_NbProd.Text = Convert.ToString(Compteur[0]) + "/" + Convert.ToString(32);
-            if (Compteur[0] >= 32) lab_FU_NbProd.BackColor = Color.Red;
+            lab_FU_NbProd.Text = Convert.ToString(Compteur[0]) + "/" + Convert.ToString(Form4.G_Const_NbProdUsed);
+            if (Compteur[0] >= Form4.G_Const_NbProdUsed) lab_FU_NbProd.BackColor = Color.Red;
             else
             {
                 if (Compteur[0] >= 28) lab_FU_NbProd.BackColor = Color.Yellow;
                 else lab_FU_NbProd.BackColor = Color.White;
             }
-            lab_Voies_Act.Text = Convert.ToString(Compteur[1]) + "/" + Convert.ToString(64);
-            if (Compteur[1] >= 64) lab_Voies_Act.BackColor = Color.Red;
+            lab_Voies_Act.Text = Convert.ToString(Compteur[1]) + "/" + Convert.ToString(Form4.G_Const_NbKO);
+            if (Compteur[1] >= Form4.G_Const_NbKO) lab_Voies_Act.BackColor = Color.Red;
             else
             {
                 if (Compteur[1] >= 60) lab_Voies_Act.BackColor = Color.Yellow;
                 else lab_Voies_Act.BackColor = Color.White;
             }
-            lab_Objets_Act.Text = Convert.ToString(Compteur[2]) + "/" + Convert.ToString(255);
-            if (Compteur[2] >= 255) lab_Objets_Act.BackColor = Color.Red;
+            lab_Objets_Act.Text = Convert.ToString(Compteur[2]) + "/" + Convert.ToString(Form4.G_Const_NbComObj);
+            if (Compteur[2] >= Form4.G_Const_NbComObj) lab_Objets_Act.BackColor = Color.Red;
             else
             {
                 if (Compteur[2] >= 235) lab_Objets_Act.BackColor = Color.Yellow;
@@ -1754,8 +1754,8 @@ namespace PlugIn
             else
             {
                 lab_Conso_Act_T.Text = "Conso.(mA)";
-                lab_Conso_Act.Text = Convert.ToString(Compteur[3]) + "/" + Convert.ToString(200);
-                if (Compteur[3] >= 200) lab_Conso_Act.BackColor = Color.Red;
+                lab_Conso_Act.Text = Convert.ToString(Compteur[3]) + "/" + Convert.ToString(Form4.G_Const_Consomation);
+                if (Compteur[3] >= Form4.G_Const_Consomation) lab_Conso_Act.BackColor = Color.Red;
                 else
                 {
                     if (Compteur[3] >= 196) lab_Conso_Act.BackColor = Color.Yellow;
@@ -1763,22 +1763,22 @@ namespace PlugIn
                 }
             }
             Compteur = PlugInSubs.Comptage_Produits(Form4.Tab_Produits_UPLoad);
-            lab_Uplod_NbProd.Text = Convert.ToString(Compteur[0]) + "/" + Convert.ToString(32);
-            if (Compteur[0] >= 32) lab_Uplod_NbProd.BackColor = Color.Red;
+            lab_Uplod_NbProd.Text = Convert.ToString(Compteur[0]) + "/" + Convert.ToString(Form4.G_Const_NbProdUsed);
+            if (Compteur[0] >= Form4.G_Const_NbProdUsed) lab_Uplod_NbProd.BackColor = Color.Red;
             else
             {
                 if (Compteur[0] >= 28) lab_Uplod_NbProd.BackColor = Color.Yellow;
                 else lab_Uplod_NbProd.BackColor = Color.White;
             }
-            lab_Voies_Upl.Text = Convert.ToString(Compteur[1]) + "/" + Convert.ToString(64);
-            if (Compteur[1] >= 64) lab_Voies_Upl.BackColor = Color.Red;
+            lab_Voies_Upl.Text = Convert.ToString(Compteur[1]) + "/" + Convert.ToString(Form4.G_Const_NbKO);
+            if (Compteur[1] >= Form4.G_Const_NbKO) lab_Voies_Upl.BackColor = Color.Red;
             else
             {
                 if (Compteur[1] >= 60) lab_Voies_Upl.BackColor = Color.Yellow;
                 else lab_Voies_Upl.BackColor = Color.White;
             }
-            lab_Objets_Upl.Text = Convert.ToString(Compteur[2]) + "/" + Convert.ToString(255);
-            if (Compteur[2] >= 255) lab_Objets_Upl.BackColor = Color.Red;
+            lab_Objets_Upl.Text = Convert.ToString(Compteur[2]) + "/" + Convert.ToString(Form4.G_Const_NbComObj);
+            if (Compteur[2] >= Form4.G_Const_NbComObj) lab_Objets_Upl.BackColor = Color.Red;
             else
             {
                 if (Compteur[2] >= 235) lab_Objets_Upl.BackColor = Color.Yellow;
@@ -1798,8 +1798,8 @@ namespace PlugIn
             else
             {
                 lab_Conso_Upl_T.Text = "Conso.(mA)";
-                lab_Conso_Upl.Text = Convert.ToString(Compteur[3]) + "/" + Convert.ToString(200);
-                if (Compteur[3] >= 200) lab_Conso_Upl.BackColor = Color.Red;
+                lab_Conso_Upl.Text = Convert.ToString(Compteur[3]) + "/" + Convert.ToString(Form4.G_Const_Consomation);
+                if (Compteur[3] >= Form4.G_Const_Consomation) lab_Conso_Upl.BackColor = Color.Red;
                 else
                 {
                     if (Compteur[3] >= 196) lab_Conso_Upl.BackColor = Color.Yellow;
