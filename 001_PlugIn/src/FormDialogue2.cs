@@ -53,8 +53,8 @@ namespace PlugIn
 			}
 			AffichD = AffDetails;
 			// Initialiser les libellés
-			this.lab_Dial_Mess1.Text=(string)TextMessages[1];
-			this.lab_Dial_Mess2.Text=(string)TextMessages[2];
+			this.lab_Dial_Mess1.Text=TextMessages[1];
+			this.lab_Dial_Mess2.Text=TextMessages[2];
 			// The details panel is 147 high and placed at the heading's top. When shown it covers
 			// the heading, the message and the buttons up to the form's bottom.
 			this.pan_Dial_Choix2.Top=this.lab_Dial_Principal.Top;
@@ -101,7 +101,7 @@ namespace PlugIn
 				// TextMessages[0] is the heading only for colours other than 1 to 3.
 				default :
 					this.lab_Dial_Principal.BackColor=Color.LightSteelBlue;
-					this.lab_Dial_Principal.Text=(string)TextMessages[0];
+					this.lab_Dial_Principal.Text=TextMessages[0];
 					break;
 			}
 			Panel iPan;
