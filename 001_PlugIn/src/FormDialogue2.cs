@@ -104,12 +104,10 @@ namespace PlugIn
 					this.lab_Dial_Principal.Text=TextMessages[0];
 					break;
 			}
-			Panel iPan;
 			// Choisir le nombre de boutons et les textes associés
 			switch(NbBoutons) 
 			{
 				case 1 :
-					iPan=this.pan_Dial_1Boutons;
 					this.pan_Dial_1Boutons.Visible=true;
 					this.pan_Dial_2Boutons.Visible=false;
 					this.pan_Dial_3Boutons.Visible=false;
@@ -119,7 +117,6 @@ namespace PlugIn
 					if(TextBoutons[0]!="") this.but_Dial_1_1.Text=TextBoutons[0];
 					break;
 				case 2 :
-					iPan=this.pan_Dial_2Boutons;
 					this.pan_Dial_1Boutons.Visible=false;
 					this.pan_Dial_2Boutons.Visible=true;
 					this.pan_Dial_3Boutons.Visible=false;
@@ -128,7 +125,6 @@ namespace PlugIn
 					if(TextBoutons[1]!="") this.but_Dial_2_2.Text=TextBoutons[1];
 					break;
 				case 3 :
-					iPan=this.pan_Dial_3Boutons;
 					this.pan_Dial_1Boutons.Visible=false;
 					this.pan_Dial_2Boutons.Visible=false;
 					this.pan_Dial_3Boutons.Visible=true;
@@ -139,7 +135,6 @@ namespace PlugIn
 					break;
 				// NbBoutons outside 1 to 3 marks slot 0 and disposes the form during construction.
 				default :
-					iPan=this.pan_Dial_1Boutons;
 					FormDialogue2.RetourDialogue1[0]=true;
 					this.Dispose();
 					break;
