@@ -586,7 +586,7 @@ namespace PlugIn
 
             ////////////////// R A J   S C E N A R I O S   M E M O I R I S E S
 
-            TreeNode MyRootNodeScenMem, RefNode;
+            TreeNode MyRootNodeScenMem;
             string NomScenPourMem, Condition;
 
             //R a j   l e s   n o m s   p o u r   l a   l i s t e
@@ -623,7 +623,7 @@ namespace PlugIn
                                     Condition = Condition.PadLeft(6, '0');
                                     Condition = "ID_" + Condition + " Channel_" + System.Convert.ToString(CH + 1);
                                     Condition = Condition + " = " + System.Convert.ToString(Form4.My_Table_Scen_NRC_DIN[NRC].Tab_Output_Scen[CH].Table_Sc.ValScen[p] * 10) + "%";
-                                    RefNode = MyRootNodeScenMem.Nodes.Add(Condition);
+                                    MyRootNodeScenMem.Nodes.Add(Condition);
                                 }
                             }
                         }
@@ -639,7 +639,7 @@ namespace PlugIn
                             {
                                 Condition = "NRC Channel_" + System.Convert.ToString(CH + 1) + " = ";
                                 Condition = Condition + System.Convert.ToString(Form4.My_Table_Scen_NRC_DIN[0].Tab_Output_Scen[CH].Table_Sc.ValScen[p] * 10) + "%";
-                                RefNode = MyRootNodeScenMem.Nodes.Add(Condition);
+                                MyRootNodeScenMem.Nodes.Add(Condition);
                             }
                         }
                     }
@@ -1256,7 +1256,7 @@ namespace PlugIn
 
         private void but_ResetScen_Click(object sender, EventArgs e)
         {
-            int selected, num_scene;
+            int num_scene;
             string MyMessageIR, MyMessageIR3;
             int cnt3;
             UInt32 ID_BP;
@@ -1283,8 +1283,6 @@ namespace PlugIn
             // The two digits are the scene shown on the line. They are compared with the stored
             // value after the same offset rule, and the same scene 0 as 1, used in validation.
             num_scene = System.Convert.ToInt16(MyMessageIR); // tamponné, pour le message Histo
-
-            selected = treeView_IR.SelectedNode.Index + 1;  // tamponné, pour le message Histo
 
             for (int cnt = 0; cnt < G_int_NbScenIR; cnt++)
             {
@@ -1648,8 +1646,6 @@ namespace PlugIn
             MyForm_InputID.Dispose();
 
             string MyMessage2 = Form_Input_ID.RetourID;
-
-            MyMessage = treeViewRef.SelectedNode.Text;
 
             int NumProduit;
             XML.XML_Produit MonProduit;
