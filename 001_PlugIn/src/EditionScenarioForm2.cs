@@ -542,14 +542,14 @@ namespace PlugIn
             {
                 // The flag is still true here, so adding the columns does not trigger the width
                 // guard.
-                listView_Histo.Columns.Add("Heure", (int)80, HorizontalAlignment.Left);
+                listView_Histo.Columns.Add("Heure", 80, HorizontalAlignment.Left);
             }
             else
             {
-                listView_Histo.Columns.Add("Time", (int)80, HorizontalAlignment.Left);
+                listView_Histo.Columns.Add("Time", 80, HorizontalAlignment.Left);
             }
 
-            listView_Histo.Columns.Add("Operation", (int)380, HorizontalAlignment.Left);
+            listView_Histo.Columns.Add("Operation", 380, HorizontalAlignment.Left);
             PlugInSubs.RAJ_Histo(listView_Histo);
 
             G_bool_WidthChanging = false;
@@ -1438,7 +1438,7 @@ namespace PlugIn
                     {
                         MyMessage9M = MonProduit.description;
                         MyRootNode2 = treeViewRef.Nodes.Add(MyMessage9M);
-                        MyRootNode2.Name = System.Convert.ToString("TYPE");
+                        MyRootNode2.Name = "TYPE";
                     }
                     else
                     {
