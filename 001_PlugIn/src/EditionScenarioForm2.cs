@@ -712,7 +712,7 @@ namespace PlugIn
         {
             TreeNode MyRootNodeIR, RefNode;
 
-            string Str1 = "", Message1;
+            string StrCanal = "", Message1;
 
             string Mynum_ID, StrOut, StrLoc = "", StrRefOut = "";
             Color MyColor;
@@ -722,18 +722,18 @@ namespace PlugIn
 
             if (Form4.G_Language == "F")
             {
-                Str1 = "Canal_";
+                StrCanal = "Canal_";
                 StrOut = " : non utilisé";
             }
             else
             {
-                Str1 = "Channel_";
+                StrCanal = "Channel_";
                 StrOut = " : unused";
             }
 
             //  T r o u v e r   l e s   r é f é r e n c e s
 
-            int cnt, cnt1, cnt2;
+            int nb_ch, cnt1, cnt2;
             // The last product with status 10 of model 9000 gives the local reference and its
             // channel count. The last such product of model 9001 gives the Out ones. If there is
             // none, the reference is empty and the count is zero, so the roots get no channel
@@ -797,14 +797,14 @@ namespace PlugIn
                 {
                     Message1 = "Loc_" + StrLoc + "_ID " + Mynum_ID;
                     MyColor = Color.Black;
-                    cnt = nb_ch_loc;
+                    nb_ch = nb_ch_loc;
                     NumScen = Form4.Table_Scene_IR[cnt1].num_scene - G_Const_Int_Offset;
                 }
                 else
                 {
                     Message1 = "Out_" + StrRefOut + "_ID " + Mynum_ID;
                     MyColor = Color.Blue;
-                    cnt = nb_ch_out;
+                    nb_ch = nb_ch_out;
                     NumScen = Form4.Table_Scene_IR[cnt1].num_scene;
                 }
 
@@ -838,13 +838,13 @@ namespace PlugIn
                 {
                     MyRootNodeIR = treeView_IR.Nodes.Add(Message1);
                     MyRootNodeIR.ForeColor = MyColor;
-                    for (int cntLoc = 0; cntLoc < cnt; cntLoc++)
+                    for (int cntLoc = 0; cntLoc < nb_ch; cntLoc++)
                     {
                         if (cntLoc + 1 == Form4.Table_Scene_IR[cnt1].num_touche)
                         {
                             Message1 = System.Convert.ToString(NumScen);
                             Message1 = Message1.PadLeft(2, '0');
-                            Message1 = Str1 + System.Convert.ToString(cntLoc + 1) + " : Scen_" + Message1;
+                            Message1 = StrCanal + System.Convert.ToString(cntLoc + 1) + " : Scen_" + Message1;
                             if (treeView_Scen_Mem.Nodes[NumScen - 1].Nodes.Count != 0)
                             {
                                 MyColor = Color.Green;
@@ -856,7 +856,7 @@ namespace PlugIn
                         }
                         else
                         {
-                            Message1 = Str1 + System.Convert.ToString(cntLoc + 1) + StrOut;
+                            Message1 = StrCanal + System.Convert.ToString(cntLoc + 1) + StrOut;
                             MyColor = Color.Black;
                         }
                         RefNode = MyRootNodeIR.Nodes.Add(Message1);
@@ -870,7 +870,7 @@ namespace PlugIn
                     RefNode = treeView_IR.Nodes[cnt2].Nodes[Form4.Table_Scene_IR[cnt1].num_touche - 1];
                     Message1 = System.Convert.ToString(NumScen);
                     Message1 = Message1.PadLeft(2, '0');
-                    Message1 = Str1 + System.Convert.ToString(Form4.Table_Scene_IR[cnt1].num_touche) + " : Scen_" + Message1;
+                    Message1 = StrCanal + System.Convert.ToString(Form4.Table_Scene_IR[cnt1].num_touche) + " : Scen_" + Message1;
                     RefNode.Text = Message1;
                     if (treeView_Scen_Mem.Nodes[NumScen - 1].Nodes.Count != 0)
                     {
@@ -1099,7 +1099,7 @@ namespace PlugIn
         {
             if (treeView_Scen_Mem.SelectedNode != null)
             {
-                string MyMessageIR, MyMessageIR3, No_Sc;
+                string MyMessageIR, MyMessageIR3, No_Canal;
 
                 string StrId, StrScen;
                 int cnt3, num_scene, NumScen;
@@ -1128,7 +1128,7 @@ namespace PlugIn
                     NumScen = treeView_Scen_Mem.SelectedNode.Parent.Index + 1;
                 }
 
-                No_Sc = System.Convert.ToString(treeView_IR.SelectedNode.Index + 1);
+                No_Canal = System.Convert.ToString(treeView_IR.SelectedNode.Index + 1);
                 StrScen = System.Convert.ToString(NumScen);
                 StrScen = StrScen.PadLeft(2, '0');
 
@@ -1179,11 +1179,11 @@ namespace PlugIn
                                     Form4.Table_Scene_IR[cnt].num_scene = NumScen;
                                     if (Form4.G_Language == "F")
                                     {
-                                        StrId = "Télécommande ID_" + MyMessageIR3 + " Canal " + No_Sc + " Scenario " + StrScen + " ajouté";
+                                        StrId = "Télécommande ID_" + MyMessageIR3 + " Canal " + No_Canal + " Scenario " + StrScen + " ajouté";
                                     }
                                     else
                                     {
-                                        StrId = "Remote ID_" + MyMessageIR3 + " channel " + No_Sc + " Scene " + StrScen + " added";
+                                        StrId = "Remote ID_" + MyMessageIR3 + " channel " + No_Canal + " Scene " + StrScen + " added";
                                     }
                                     PlugInSubs.Add_Histo(StrId, listView_Histo);
                                     break;
@@ -1215,11 +1215,11 @@ namespace PlugIn
 
                     if (Form4.G_Language == "F")
                     {
-                        StrId = "Télécommande ID_" + MyMessageIR3 + " Canal " + No_Sc + " Scenario " + StrScen + " ajouté";
+                        StrId = "Télécommande ID_" + MyMessageIR3 + " Canal " + No_Canal + " Scenario " + StrScen + " ajouté";
                     }
                     else
                     {
-                        StrId = "Remote ID_" + MyMessageIR3 + " channel " + No_Sc + " Scene " + StrScen + " added";
+                        StrId = "Remote ID_" + MyMessageIR3 + " channel " + No_Canal + " Scene " + StrScen + " added";
                     }
 
                     PlugInSubs.Add_Histo(StrId, listView_Histo);
