@@ -1562,30 +1562,30 @@ namespace PlugIn
                 case 0:
                     // Name strings are parsed as 16-bit integers, so indices must stay within that
                     // range or the conversion throws.
-                    indexP = Convert.ToInt16((String)this.treeView1.SelectedNode.Name);
+                    indexP = Convert.ToInt16(this.treeView1.SelectedNode.Name);
                     RAJ_Prod(indexP);
                     // RAJ_Prod painted the header PaleGoldenrod. Yellow overrides it because the
                     // product is the selected node.
                     labGenProd.BackColor = System.Drawing.Color.Yellow; 
                     break;
                 case 1:
-                    indexKO = Convert.ToInt16((String)this.treeView1.SelectedNode.Name);
+                    indexKO = Convert.ToInt16(this.treeView1.SelectedNode.Name);
                     TV_NodeL1 = this.treeView1.SelectedNode.Parent;
 
-                    indexP = Convert.ToUInt16((String)TV_NodeL1.Name);
+                    indexP = Convert.ToUInt16(TV_NodeL1.Name);
                     RAJ_Prod(indexP);
 
                     RAJ_KO(indexP, indexKO);
                     labGenKO.BackColor = System.Drawing.Color.Yellow;
                     break;
                 case 2:
-                    indexPO = Convert.ToInt16((String)this.treeView1.SelectedNode.Name);
+                    indexPO = Convert.ToInt16(this.treeView1.SelectedNode.Name);
 
 
                     TV_NodeL1 = this.treeView1.SelectedNode.Parent;
-                    indexKO = Convert.ToUInt16((String)TV_NodeL1.Name);
+                    indexKO = Convert.ToUInt16(TV_NodeL1.Name);
                     TV_NodeL2 = TV_NodeL1.Parent;
-                    indexP = Convert.ToUInt16((String)TV_NodeL2.Name);
+                    indexP = Convert.ToUInt16(TV_NodeL2.Name);
                     RAJ_Prod(indexP);
                     RAJ_KO(indexP, indexKO);
                     //on check si c'est un param obl ou dépendant ou combject !
@@ -1613,13 +1613,13 @@ namespace PlugIn
                 case 3:
                     // For a value node, the parent's Name is the parameter index and the
                     // grandparent's is the key index. The product index is one level further up.
-                    Int16 indexValP = Convert.ToInt16((String)this.treeView1.SelectedNode.Name);
+                    Int16 indexValP = Convert.ToInt16(this.treeView1.SelectedNode.Name);
                     TV_NodeL1 = this.treeView1.SelectedNode.Parent;
-                    indexPO = Convert.ToInt16((String)TV_NodeL1.Name);
+                    indexPO = Convert.ToInt16(TV_NodeL1.Name);
                     TV_NodeL2 = TV_NodeL1.Parent;
-                    indexKO = Convert.ToUInt16((String)TV_NodeL2.Name);
+                    indexKO = Convert.ToUInt16(TV_NodeL2.Name);
                     TV_NodeL3 = TV_NodeL2.Parent;
-                    indexP = Convert.ToUInt16((String)TV_NodeL3.Name);
+                    indexP = Convert.ToUInt16(TV_NodeL3.Name);
                     RAJ_Prod(indexP);
                     RAJ_KO(indexP, indexKO);
                     //on check si c'est un param obl ou dépendant !
