@@ -1553,7 +1553,7 @@ namespace PlugIn
             TreeNode TV_NodeL3 = new TreeNode();
             String stype;
 
-            int Nb_val, i, Dep_Index;
+            int Nb_Dep, i, Dep_Index;
             String Liste_Dep;
 
             // Level 4 dependency nodes match no case, so selecting one changes nothing.
@@ -1639,11 +1639,11 @@ namespace PlugIn
                                 // value does not remain.
                                 if (MyParam.type == 1)
                                 {
-                                    Nb_val = (XML.XML_Get_nombre_DependentParam_for_1_value(indexP, indexKO, indexPO, indexValP));
+                                    Nb_Dep = (XML.XML_Get_nombre_DependentParam_for_1_value(indexP, indexKO, indexPO, indexValP));
                                    
-                                    lab_ValO_NbDep.Text = Convert.ToString(Nb_val);
+                                    lab_ValO_NbDep.Text = Convert.ToString(Nb_Dep);
                                     Liste_Dep = "";
-                                    for (i = 0; i < Nb_val; i++)
+                                    for (i = 0; i < Nb_Dep; i++)
                                     {
                                         Dep_Index = XML.XML_Get_DependentParam_by_index(indexP, indexKO, indexPO, indexValP, i);
                                         // Indices are space-separated with a trailing space.
