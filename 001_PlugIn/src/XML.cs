@@ -454,7 +454,6 @@ namespace PlugIn
             int i = 0;
             int j = 0;
             int k = 0;
-            int l = 0;
             int m = 0;
             for (System.Xml.XmlNode localXmlNode = xDoc.GetElementsByTagName("calberix").Item(0).FirstChild;
                 !(null == localXmlNode); localXmlNode = localXmlNode.NextSibling)
@@ -509,7 +508,6 @@ namespace PlugIn
                                                                     }
                                                                 }
                                                             }
-                                                            l++;
                                                         }
                                                     }
                                                 }
@@ -690,7 +688,6 @@ namespace PlugIn
             val = default(XML_Param);
             int i = 0;
             int j = 0;
-            int k = 0;
             // numero and Default_Value start at -1 so a caller can see that no dependent parameter
             // carries num_dependentParam. type, GrpAddrRef, FromVersion, ToVersion and CoefAff
             // stay 0 in that case.
@@ -740,7 +737,6 @@ namespace PlugIn
                                                 // overwrite the result.
                                                 break;
                                             }
-                                            k++;
                                         }
                                     }
                                 }
@@ -801,16 +797,9 @@ namespace PlugIn
          /// </summary>
          public static int XML_Find_DependentParam_By_Num(int index_Produit, int index_KO, int num)
         {
-            XML_Param val;
-            val = default(XML_Param);
             int i = 0;
             int j = 0;
             int k = 0;
-            val.description = "";
-            val.Aide = "";
-            val.Management_Flag = 0;
-            val.numero = 0;
-            val.Default_Value = 0;
 
             for (System.Xml.XmlNode localXmlNode = xDoc.GetElementsByTagName("calberix").Item(0).FirstChild;
                 !(null == localXmlNode); localXmlNode = localXmlNode.NextSibling)
@@ -862,16 +851,9 @@ namespace PlugIn
         /// </summary>
         public static int XML_Find_ParamObl_By_Num(int index_Produit, int index_KO, int num)
         {
-            XML_Param val;
-            val = default(XML_Param);
             int i = 0;
             int j = 0;
             int k = 0;
-            val.description = "";
-            val.Aide = "";
-            val.Management_Flag = 0;
-            val.numero = 0;
-            val.Default_Value = 0;
 
             for (System.Xml.XmlNode localXmlNode = xDoc.GetElementsByTagName("calberix").Item(0).FirstChild;
                 !(null == localXmlNode); localXmlNode = localXmlNode.NextSibling)
