@@ -115,10 +115,10 @@ namespace PlugIn
         public static int XML_Get_Consomation(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int valeur = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Consomation")
                 {
@@ -133,10 +133,10 @@ namespace PlugIn
         public static int XML_Get_Nb_Objet_Com_Dev(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int valeur = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Objet_Com_Dev")
                 {
@@ -218,10 +218,10 @@ namespace PlugIn
         public static int XML_Get_nombre_KO(int index_produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_produit).ChildNodes;
             int compteur = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "KO")
                 {
@@ -234,10 +234,10 @@ namespace PlugIn
         public static int XML_Get_Idx_KO_By_Code(int Code_KO, int index_produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_produit).ChildNodes;
             int compteur = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "KO")
                 {
@@ -263,11 +263,11 @@ namespace PlugIn
         public static int XML_Get_nombre_ParamObligatoire(int index_Produit, int index_KO)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur = 0;
             int val_retour = -1;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "KO")
                 {
@@ -298,11 +298,11 @@ namespace PlugIn
         public static int XML_Get_nombre_ParamDep(int index_Produit, int index_KO)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur = 0;
             int val_retour = -1;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "KO")
                 {
@@ -334,11 +334,11 @@ namespace PlugIn
             XML_Param val;
             val = default(XML_Param);
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur_KO = 0;
             int compteur_Param = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "KO")
                 {
@@ -395,11 +395,11 @@ namespace PlugIn
             XML_Param val;
             val = default(XML_Param);
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur_KO = 0;
             int compteur_Param = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "KO")
                 {
@@ -1516,10 +1516,10 @@ namespace PlugIn
           public static int XML_Get_NombreRefCalberix(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Ref_calberix")
                 {
@@ -1532,10 +1532,10 @@ namespace PlugIn
        public static int XML_Get_NombreRefBT(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur = 0;
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Ref_BT")
                 {
@@ -1548,11 +1548,11 @@ namespace PlugIn
         public static string XML_Get_RefCalberix_ByIndex(int index_Produit, int Index_RefLG)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur = 0;
             string valeur = "None";
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Ref_calberix")
                 {
@@ -1571,11 +1571,11 @@ namespace PlugIn
          public static string XML_Get_RefBT_ByIndex(int index_Produit, int Index_RefBT)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             int compteur = 0;
             string valeur = "None";
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Ref_BT")
                 {
@@ -1594,11 +1594,11 @@ namespace PlugIn
         public static string XML_Get_Band_Version_Product(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             // "LLLL-UUUU": bornes de la version soft acceptee. Sans Band_Version, toutes.
             string valeur = "0000-9999";
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Band_Version")
                 {
@@ -1611,10 +1611,10 @@ namespace PlugIn
         public static string XML_Get_VersionSoft_ByIndex(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             string valeur = "0";
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "Ver_Soft")
                 {
@@ -1715,10 +1715,10 @@ namespace PlugIn
         public static string XML_Get_Image_ByIndex(int index_Produit)
         {
             System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
-            System.Xml.XmlNodeList produits;
-            produits = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
+            System.Xml.XmlNodeList noeuds_produit;
+            noeuds_produit = calberix_node.ChildNodes.Item(index_Produit).ChildNodes;
             string valeur = "None";
-            foreach (System.Xml.XmlNode node in produits)
+            foreach (System.Xml.XmlNode node in noeuds_produit)
             {
                 if (node.Name == "image")
                 {
