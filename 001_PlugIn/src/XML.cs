@@ -84,9 +84,9 @@ namespace PlugIn
 		{
             // The resource holds the catalogue XML text itself, which LoadXml parses. Malformed
             // text throws XmlException.
-            string BDD_FileName = Properties.Resources.Devices_SCS;
+            string BDD_Contenu = Properties.Resources.Devices_SCS;
 			if (xDoc.BaseURI == "")
-                xDoc.LoadXml(BDD_FileName);   // Le chargement du Filebase X m`l est lancé.
+                xDoc.LoadXml(BDD_Contenu);   // Le chargement du Filebase X m`l est lancé.
 		}
 
 		public static XML_Produit XML_Get_product(int index)
@@ -96,14 +96,14 @@ namespace PlugIn
 			System.Xml.XmlNode calberix_node = xDoc.GetElementsByTagName("calberix").Item(0);
 			// Item returns null for an index past the end, and the next line then throws
 			// NullReferenceException. Keep index below XML_Get_nombre_produit.
-			System.Xml.XmlNode root = calberix_node.ChildNodes.Item(index);
-			val.description = root.Attributes.GetNamedItem("Description").Value;
+			System.Xml.XmlNode produit_node = calberix_node.ChildNodes.Item(index);
+			val.description = produit_node.Attributes.GetNamedItem("Description").Value;
 			// Device_model and Nombre_channel must fit Int16, and Status must fit UInt16 (0 to
 			// 65535). ID_produit and reference are not filled and keep their defaults.
-			val.device_model = System.Convert.ToInt16(root.Attributes.GetNamedItem("Device_model").Value);
-			val.nb_channel = System.Convert.ToInt16(root.Attributes.GetNamedItem("Nombre_channel").Value);	
-            val.Status =System.Convert.ToUInt16(root.Attributes.GetNamedItem("Status").Value);
-            val.type_media = root.Attributes.GetNamedItem("type_media").Value;
+			val.device_model = System.Convert.ToInt16(produit_node.Attributes.GetNamedItem("Device_model").Value);
+			val.nb_channel = System.Convert.ToInt16(produit_node.Attributes.GetNamedItem("Nombre_channel").Value);	
+            val.Status =System.Convert.ToUInt16(produit_node.Attributes.GetNamedItem("Status").Value);
+            val.type_media = produit_node.Attributes.GetNamedItem("type_media").Value;
             val.nb_Ref_Calberix = XML_Get_NombreRefCalberix(index);
             val.nb_Ref_BT = XML_Get_NombreRefBT(index);
             val.Ver_Soft = XML_Get_VersionSoft_ByIndex(index);
@@ -183,21 +183,21 @@ namespace PlugIn
         {
             int retval;
             int j = 0;
-            int i;
-            int a = -1;
+            int Nombre_de_produit;
+            int index_trouve = -1;
             XML_Produit val;
             val = default(XML_Produit);
-            i = XML_Get_nombre_produit();
-            for (j = 0; j < i; j++)
+            Nombre_de_produit = XML_Get_nombre_produit();
+            for (j = 0; j < Nombre_de_produit; j++)
             {
                 val = XML_Get_product(j);
                 if (val.device_model == Device_Model)
                 {
-                    a = j;
+                    index_trouve = j;
                     break;
                 }
             }
-            if (a == -1)
+            if (index_trouve == -1)
             {
                 // 0x40 is returned for a device model that no product carries.
                 retval = 0x40;
@@ -205,7 +205,7 @@ namespace PlugIn
             else
             {
                  // j still holds the matching index because the loop left through break, so this
-                 // reads the same product as index a.
+                 // reads the same product as index_trouve.
                  val = XML_Get_product(j);
                 // Keeps bits 0 and 1 only, so a found product yields 0 to 3. For example, Status 6
                 // (binary 110) gives 2. That range never reaches 0x40, the result for an unknown
@@ -759,15 +759,15 @@ namespace PlugIn
 			// product's KO elements. When no KO matches, or the product index is past the end, the
 			// result is 0, the same as a match on the first KO.
 			int i = 0;
-			int j;
+			int nombre_produit;
 			int nombre_KO;
 			int result = 0;
 			XML_Produit Product;
 			Product = default(XML_Produit);
 			XML_Key_Obj myKO;
 			myKO = default(XML_Key_Obj);
-			j = XML_Get_nombre_produit();
-			for (i = 0; i < j; i++)
+			nombre_produit = XML_Get_nombre_produit();
+			for (i = 0; i < nombre_produit; i++)
 			{
 				// Each product up to the requested one is fully read. A bad or missing attribute
 				// on an earlier product therefore throws here, even though only index_Product_xml
