@@ -230,7 +230,6 @@ namespace PlugIn
             /////////////// je met le fichier csv DANS LE C  ///////////////////////
             char ch13 = Convert.ToChar(13);
             char ch10 = Convert.ToChar(10);
-            char ch09 = Convert.ToChar(9);
             string CR_LF = Convert.ToString(ch13) + Convert.ToString(ch10);
             string PtVirgule09 = " ;";
             //NomdeFichier:DateduJour
@@ -1005,7 +1004,7 @@ namespace PlugIn
             char ch13 = Convert.ToChar(13);
             char ch10 = Convert.ToChar(10);
             string CR_LF = Convert.ToString(ch13) + Convert.ToString(ch10);
-            int NumProduit, indexProdDansETSMemoire;
+            int indexProdDansETSMemoire;
             MT.MT_produit MyProd = new MT.MT_produit();
             XML.XML_ComObject MyComObjXML = new XML.XML_ComObject();
             MT.MT_ComObject MyComObjMT = new MT.MT_ComObject();
@@ -1279,7 +1278,6 @@ namespace PlugIn
                         //chercher s'il reste des parametres dependants lies au parametre obligatoire
                         int nbrRestantParDep = XML.XML_Get_nombre_DependentParam_for_1_value(IndTP, IndTKO, IndP_O, MyParVal_XML1.valeur_fixed);
                         int nbrParamDep = TP.Tab_KO[indexKOTab].nb_ParamDep;
-                        int indexParamTabLibre;
                         //on complete la liste de parametre
                         int nbParamTotalActuel = TP.Tab_KO[indexKOTab].nb_ParamDep + TP.Tab_KO[indexKOTab].nb_ParamObl;
                         if (nbrRestantParDep != 0)
@@ -1530,9 +1528,6 @@ namespace PlugIn
         {
             string path = Application.StartupPath;
             path  += "\\Events_PluGin.tmp";
-            char ch13 = Convert.ToChar(13);
-            char ch10 = Convert.ToChar(10);
-            string CR_LF = Convert.ToString(ch13) + Convert.ToString(ch10);
             
             string[] lignes = System.IO.File.ReadAllLines(path);
             int Length = lignes.Length;
