@@ -26,7 +26,7 @@ namespace PlugIn
         /// </summary>
         public static int GetIndexTabLibre(BuildingProduits[] TP)
         {
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < Form4.G_Const_NbProdInTab; i++)
                 if ((TP[i].ID_produit == 0) && ((TP[i].Status_XML & 3) != 2)) return i;
 
             return -1;
@@ -149,7 +149,7 @@ namespace PlugIn
             TP_Dest[IndDestination].Ver_Soft = TP_Prov[IndProvenance].Ver_Soft;
             TP_Dest[IndDestination].Consomation = TP_Prov[IndProvenance].Consomation;
 
-            for (int j = 0; j < 10; j++)
+            for (int j = 0; j < Form4.G_Const_NbChannelInTab; j++)
             {
                 TP_Dest[IndDestination].Tab_KO[j].channel = TP_Prov[IndProvenance].Tab_KO[j].channel;
                 TP_Dest[IndDestination].Tab_KO[j].description = TP_Prov[IndProvenance].Tab_KO[j].description;
@@ -159,7 +159,7 @@ namespace PlugIn
                 TP_Dest[IndDestination].Tab_KO[j].nb_ParamDep = TP_Prov[IndProvenance].Tab_KO[j].nb_ParamDep;
                 TP_Dest[IndDestination].Tab_KO[j].nb_ParamObl = TP_Prov[IndProvenance].Tab_KO[j].nb_ParamObl;
 
-                for (int k = 0; k < 30; k++)
+                for (int k = 0; k < Form4.G_Const_NbParamInTab; k++)
                 {
                     TP_Dest[IndDestination].Tab_KO[j].Tab_Param[k].Aide = TP_Prov[IndProvenance].Tab_KO[j].Tab_Param[k].Aide;
                     TP_Dest[IndDestination].Tab_KO[j].Tab_Param[k].Description = TP_Prov[IndProvenance].Tab_KO[j].Tab_Param[k].Description;
@@ -198,7 +198,7 @@ namespace PlugIn
             KO_Des.CodeKO = KO_Prov.CodeKO;
             KO_Des.nb_ParamDep = KO_Prov.nb_ParamDep;
             KO_Des.nb_ParamObl = KO_Prov.nb_ParamObl;
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < Form4.G_Const_NbParamInTab; i++)
             {
                 KO_Des.Tab_Param[i].Aide = KO_Prov.Tab_Param[i].Aide;
                 KO_Des.Tab_Param[i].Description = KO_Prov.Tab_Param[i].Description;
@@ -1367,7 +1367,7 @@ namespace PlugIn
         public static int Get_NbProd_InTab(BuildingProduits[] TP)
         {
             int iret = 255;
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < Form4.G_Const_NbProdInTab; i++)
                 if ((TP[i].device_model == 0) && ((TP[i].Status_XML & 3) != 2))
                 {
                     iret = i;
