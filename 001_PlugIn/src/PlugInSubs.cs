@@ -1075,7 +1075,7 @@ namespace PlugIn
                     int AdParam0 = 0x20000 + ((device_KO_num * 0x100) + 4);
                     for (int k = 0; device_KO_num > 0 && k < nbTotalParametres; k++)
                     {
-                        int AdParam1 = 0x20000 + ((device_KO_num * 0x100) + (k + 6));
+                        int AdParam1 = 0x20000 + ((device_KO_num * 0x100) + (k + MT.INDEX_MIN_PARAM));
                         int valParam;
                         // GrpAddrRef picks what goes into slot +4 and which value is stored. If
                         // several parameters of one channel set slot +4, the last one written
