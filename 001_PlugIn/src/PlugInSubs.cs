@@ -452,7 +452,7 @@ namespace PlugIn
                             TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].ValeurMin = MyValParOBL.valeur_min;
                             
                             // recuperation des parametre depend du parmeto OBL & Value
-                            int NbrParamD = XML.XML_Get_nombre_DependentParam_for_1_value(IndX, IndxKO_XML, j, (int)MyValParOBL.valeur_fixed);
+                            int NbrParamD = XML.XML_Get_nombre_DependentParam_for_1_value(IndX, IndxKO_XML, j, MyValParOBL.valeur_fixed);
                             if (NbrParamD != 0)
                             {
                                 nbParamDep = nbParamDep + NbrParamD;
