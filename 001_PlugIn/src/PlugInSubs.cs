@@ -398,7 +398,7 @@ namespace PlugIn
             XML.XML_Param_Valeur MyValParDEP = new XML.XML_Param_Valeur();
             int nbrParamOBl; //evite des recalcules en réutilisant la donnée
             int nbParamDep = 0; // compteur de parametres dependants exploitables
-            int nbParamD = 0;
+            int numGroupe = 0;
             // Starts at -1 because every write increments it first, so the first parameter lands
             // in slot 0.
             int nbParam = -1;
@@ -421,10 +421,10 @@ namespace PlugIn
             for (int j = 0; j < nbrParamOBl; j++)
             {
                 MyParOBL_XML = XML.XML_Get_Param_Obligatoire(IndX, IndxKO_XML, j);
-                nbParamD++; nbParam++;//je deplace l'ecriture d'un rang sur la droite pour libérérune place pour le groupe
+                numGroupe++; nbParam++;//je deplace l'ecriture d'un rang sur la droite pour libérérune place pour le groupe
                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Description = MyParOBL_XML.description;
                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Family = "OBL";
-                TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Groupe = nbParamD; //Groupe : qui permet de sous-grouper les paramdepend par rapport a un OPT choisi
+                TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Groupe = numGroupe; //Groupe : qui permet de sous-grouper les paramdepend par rapport a un OPT choisi
                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].M_Flag = MyParOBL_XML.Management_Flag; //ne sert plus maintenant
                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Type = MyParOBL_XML.type;//type 0:Long ; 1:List Box
                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].ValeurChoisie = MyParOBL_XML.Default_Value;//Valeur choisie a priori sera ecrasé par ce quia pu etre sauvegarde
@@ -468,7 +468,7 @@ namespace PlugIn
                                         nbParam++;
                                         TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Description = MyParDEP_XML.description;
                                         TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Family = "DEP";
-                                        TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Groupe = nbParamD; //Groupe : les parametres ont la meme valeur de groupe rapport a la valeur d'un param oblig
+                                        TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Groupe = numGroupe; //Groupe : les parametres ont la meme valeur de groupe rapport a la valeur d'un param oblig
                                         TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].M_Flag = MyParDEP_XML.Management_Flag; //ne sers plus maintenant
                                         TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Type = MyParDEP_XML.type;//type 0:Long ; 1:List Box
                                         TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].ValeurChoisie = MyParDEP_XML.Default_Value;
@@ -534,7 +534,7 @@ namespace PlugIn
                                 nbParam++;
                                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Description = MyParDEP_XML.description;
                                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Family = "DEP";
-                                TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Groupe = nbParamD; //Groupe : les parametres ont la meme valeur de groupe rapport a la valeur d'un param oblig
+                                TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Groupe = numGroupe; //Groupe : les parametres ont la meme valeur de groupe rapport a la valeur d'un param oblig
                                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].M_Flag = MyParDEP_XML.Management_Flag; //ne sers plus maintenant
                                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].Type = MyParDEP_XML.type;//type 0:Long ; 1:List Box
                                 TP[IndP].Tab_KO[IndK].Tab_Param[nbParam].ValeurChoisie = MyParDEP_XML.Default_Value;
@@ -1237,12 +1237,12 @@ namespace PlugIn
                     if (indexparmtab != -1)
                     {
                         //lorsque l'on change une premier fois, il faut retirer les paramDep déja transféré avat de transférer les nouveaux
-                        int GroupeLoPsi = TP.Tab_KO[indexKOTab].Tab_Param[indexparmtab].Groupe;
+                        int GroupeParamOBL = TP.Tab_KO[indexKOTab].Tab_Param[indexparmtab].Groupe;
                         // "NULL" in Description is the removal marker, so a parameter whose real
                         // description is "NULL" would be removed as well.
                         for (int i = 0; i < nbParamTotal; i++)
                         {
-                            if (GroupeLoPsi == TP.Tab_KO[indexKOTab].Tab_Param[i].Groupe)
+                            if (GroupeParamOBL == TP.Tab_KO[indexKOTab].Tab_Param[i].Groupe)
                             {
                                 if (TP.Tab_KO[indexKOTab].Tab_Param[i].Family == "DEP")
                                 {
@@ -1292,7 +1292,7 @@ namespace PlugIn
                                 {
                                     TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].Description = MyPar_XML1.description;
                                     TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].Family = "DEP";
-                                    TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].Groupe = GroupeLoPsi;
+                                    TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].Groupe = GroupeParamOBL;
                                     TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].M_Flag = MyPar_XML1.Management_Flag;
                                     TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].Type = MyPar_XML1.type;
                                     TP.Tab_KO[indexKOTab].Tab_Param[nbParamTotalActuel].ValeurChoisie = MyPar_XML1.Default_Value;
