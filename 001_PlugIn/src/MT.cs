@@ -459,9 +459,9 @@ namespace PlugIn
             // differently gives false.
             int j = Convert.ToInt32(listOfUniqueNumber[My_UniqueNumber]);
 
-            ((IDeviceParameter)l_MyDlgDevice.DeviceParameters[(int)j + 1]).Value = value;
+            ((IDeviceParameter)l_MyDlgDevice.DeviceParameters[j + 1]).Value = value;
 
-            if (Convert.ToInt32(((IDeviceParameter)l_MyDlgDevice.DeviceParameters[(int)j + 1]).Value) == value)
+            if (Convert.ToInt32(((IDeviceParameter)l_MyDlgDevice.DeviceParameters[j + 1]).Value) == value)
             {
                 return true;
             }
@@ -481,7 +481,7 @@ namespace PlugIn
 
             int j = Convert.ToInt32(listOfUniqueNumber[My_UniqueNumber]);
 
-            a = (int)Convert.ToInt32(((IDeviceParameter)l_MyDlgDevice.DeviceParameters[(int)j + 1]).Value);
+            a = Convert.ToInt32(((IDeviceParameter)l_MyDlgDevice.DeviceParameters[j + 1]).Value);
 
             return a;
 
