@@ -262,7 +262,7 @@ namespace PlugIn
 
             int number_param;
             int num_chan;
-            int typpe;
+            int index_ko;
 
             // Reads values straight from DeviceParameters rather than through the cache, so it
             // works without Load_SortedList_Of_Unique_Number. Returns the key-object slot whose
@@ -278,17 +278,17 @@ namespace PlugIn
                     number_param = Convert.ToUInt16(eDP.Value);
                     if (number_param == index_MT_Poduct)
                     {
-                        typpe = ((UniqueNumber / 256) & 255);
+                        index_ko = ((UniqueNumber / 256) & 255);
 
                         foreach (IDeviceParameter eDP2 in l_MyDlgDevice.DeviceParameters)
                         {
                             UniqueNumber = eDP2.Parameter.UniqueNumber;
-                            if (UniqueNumber == 0x20003 + (typpe * 256))
+                            if (UniqueNumber == 0x20003 + (index_ko * 256))
                             {
                                 num_chan = Convert.ToByte(eDP2.Value);
                                 if (Num_Channel == num_chan)
                                 {
-                                    return typpe;
+                                    return index_ko;
                                 }
                             }
                         }
@@ -676,15 +676,15 @@ namespace PlugIn
 
         public static int MT_Find_Free_ComObject_By_index(IDevice l_MyDlgDevice)
         {
-            int zebord = 0;
+            int index_ObjCom = 0;
 
             // Checks slots 0..250 inclusive and returns the first one whose field 1 is 0, or -1
             // when all are taken.
-            for (zebord = 0; zebord <= MAX_COMOBJ; zebord++)
+            for (index_ObjCom = 0; index_ObjCom <= MAX_COMOBJ; index_ObjCom++)
             {
-                if (MT_Get_Param(l_MyDlgDevice, 0x30001 | zebord * 256) == 0)
+                if (MT_Get_Param(l_MyDlgDevice, 0x30001 | index_ObjCom * 256) == 0)
                 {
-                    return zebord;
+                    return index_ObjCom;
                 }
             }
 
