@@ -88,7 +88,6 @@ namespace PlugIn
                 // overwritten.
                 if (appName != null && appName != DBNull.Value && (appName as byte[]).Length > 0)
                 {
-                    string sa = System.Text.Encoding.UTF8.GetString((byte[])appName);
                     // 1) Clear AName
                     theExtData.WriteExtData("AName", System.Text.Encoding.Unicode.GetBytes(""));
                 }

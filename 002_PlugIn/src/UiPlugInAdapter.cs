@@ -47,7 +47,6 @@ namespace PlugIn
                     // only rewritten when it holds bytes.
                     if (data != null && data != DBNull.Value && (data as byte[]).Length > 0)
                     {
-                        string TAG_FOR_THE_ENUM = System.Text.Encoding.UTF8.GetString((byte[])data);
                         xxx.WriteExtData("AName", System.Text.Encoding.Unicode.GetBytes("")); // Reset the AName, because it is not used anymore
                     }
 
