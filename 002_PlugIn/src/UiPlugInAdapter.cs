@@ -41,13 +41,13 @@ namespace PlugIn
                     if (_theDevice == null) throw new InvalidOperationException("SetObjects() has not been called! This must be done by ETS 3 previous to this call");
 
                     // Read extension data.
-                    Hawk.IDeviceExtData xxx = (Hawk.IDeviceExtData)this._theDevice;
-                    object data = xxx.ReadExtData("AName");
+                    Hawk.IDeviceExtData theExtData = (Hawk.IDeviceExtData)this._theDevice;
+                    object data = theExtData.ReadExtData("AName");
                     // ReadExtData can give null or DBNull when the entry is absent; the entry is
                     // only rewritten when it holds bytes.
                     if (data != null && data != DBNull.Value && (data as byte[]).Length > 0)
                     {
-                        xxx.WriteExtData("AName", System.Text.Encoding.Unicode.GetBytes("")); // Reset the AName, because it is not used anymore
+                        theExtData.WriteExtData("AName", System.Text.Encoding.Unicode.GetBytes("")); // Reset the AName, because it is not used anymore
                     }
 
                     MainDialog.StartForThisDevice(_theDevice);
