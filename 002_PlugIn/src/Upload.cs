@@ -367,7 +367,7 @@ namespace PlugIn
             int j = -1;
             int IndicePlugIn;
             int i;
-            int indexChannel, Nb_Scenar;
+            int indexChannel;
             int err = 0;
 
             // The progress thread reads the flags only after its first 100 ms sleep, so the values
@@ -623,7 +623,6 @@ namespace PlugIn
                                                     else
                                                     // *** KO is known , we search types of obj
                                                     {
-                                                        int VerSoftware;
                                                         int indgen = 0;
                                                         int num_prm;
                                                         int value_param;
@@ -832,7 +831,7 @@ namespace PlugIn
                                                         }
                                                     }
                                                 }
-                                                catch (Exception ecrase)
+                                                catch (Exception)
                                                 {
                                                     // Any exception while reading a channel marks the
                                                     // product 0x200 and skips its remaining channels.
