@@ -814,8 +814,6 @@ namespace PlugIn
             TP.Tab_KO[Index_Channel].nb_ParamDep = 0;                                               // temporaire on ajoutera les params dependants plus tard
             for (int i = 0; i < nb_ParamOBL; i++)  // Recherche tous les paramOBL
             {
-                int z = XML.XML_Get_nombre_ParamObligatoire(XML_index, Ind_KO_XML);      // il faut vérifier PARAMOBL
-
                 myXMLparam = XML.XML_Get_Param_Obligatoire(XML_index, Ind_KO_XML, i);   // cherche la description
                 y = y + 1;
 
@@ -834,7 +832,7 @@ namespace PlugIn
 
                 if (myXMLparam.type == 1)   // type liste
                 {
-                    int nb_valid, valid;
+                    int valid;
                     int nb_Value = XML.XML_Get_nombre_Value_ParamOblig(XML_index, Ind_KO_XML, i);  // recupère le nombre de valeur possible
 
                     for (int j = 0; j < nb_Value; j++)  // il faut trouver la valeur par défaut : va aussi chercher les paramètres dépendant pour l'afficher
@@ -850,7 +848,6 @@ namespace PlugIn
                             TP.Tab_KO[Index_Channel].Tab_Param[y].ValeurMax = myXMLvaleur.valeur_max;           // valeur maximum
                             TP.Tab_KO[Index_Channel].Tab_Param[y].ValeurMin = myXMLvaleur.valeur_min;           // valeur minimum
 
-                            nb_valid = XML.XML_Get_nombre_ParamDep(XML_index, Ind_KO_XML);                      // Renvoi le nombre de paramètres Dependant
                             valid = XML.XML_Get_nombre_DependentParam_for_1_value(XML_index, Ind_KO_XML, i, myXMLparam.Default_Value);
                             TP.Tab_KO[Index_Channel].nb_ParamDep += valid;
 

@@ -948,7 +948,7 @@ namespace PlugIn
             XML.XML_Param dependparam = new XML.XML_Param();
             XML.XML_Param_Valeur valeur = new XML.XML_Param_Valeur();
 
-            int Indsearch, i, entryNum, ind, ind1;
+            int Indsearch, entryNum, ind1;
 
             TP.Tab_KO[Index_Channel].description = myXMLKO.description;
             TP.Tab_KO[Index_Channel].indexXML = Ind_KO_XML;
@@ -961,7 +961,6 @@ namespace PlugIn
             TP.Tab_KO[Index_Channel].nb_ParamDep = 0;
             for (int j = 0; j < entryNum; j++)
             {
-                i = XML.XML_Get_nombre_ParamObligatoire(XML_index, Ind_KO_XML);
                 parametre = XML.XML_Get_Param_Obligatoire(XML_index, Ind_KO_XML, j);
                 Indsearch = Indsearch + 1;
                 TP.Tab_KO[Index_Channel].Tab_Param[Indsearch].Description = parametre.description;
@@ -993,7 +992,6 @@ namespace PlugIn
                             TP.Tab_KO[Index_Channel].Tab_Param[Indsearch].ValeurMin = valeur.valeur_min;
 
                             //now check Dependent param
-                            ind = XML.XML_Get_nombre_ParamDep(XML_index, Ind_KO_XML);
                             int numDep = XML.XML_Get_nombre_DependentParam_for_1_value(XML_index, Ind_KO_XML, j, parametre.Default_Value);
                             TP.Tab_KO[Index_Channel].nb_ParamDep = TP.Tab_KO[Index_Channel].nb_ParamDep + numDep;
                             for (int DepNum = 0; DepNum < numDep; DepNum++)
