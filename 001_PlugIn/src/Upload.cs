@@ -330,14 +330,14 @@ namespace PlugIn
             // Capacity is 64 products. Each product has Tab_KO indices 0..9 with 30 parameter
             // slots each, and indexBuilding advances by one per recorded product. This relies on
             // BuildingProduits supplying at least 10 Tab_KO entries.
-            BuildingProduits[] BP = new BuildingProduits[64];
+            BuildingProduits[] BP = new BuildingProduits[Form4.G_Const_NbProdInTab];
 
-            for (int i = 0; i < 64; i++)
+            for (int i = 0; i < Form4.G_Const_NbProdInTab; i++)
             {
                 BP[i] = new BuildingProduits();
-                for (int j = 0; j < 10; j++)
+                for (int j = 0; j < Form4.G_Const_NbChannelInTab; j++)
                 {
-                    BP[i].Tab_KO[j].Tab_Param = new BuildingProduits.ParamBuildings[30];
+                    BP[i].Tab_KO[j].Tab_Param = new BuildingProduits.ParamBuildings[Form4.G_Const_NbParamInTab];
                 }
             }
             #endregion temporaire

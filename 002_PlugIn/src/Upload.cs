@@ -336,17 +336,17 @@ namespace PlugIn
             _MForm = Mform;
             // This local array hides the static field of the same name; the static field is not
             // touched here.
-            BuildingProduits[] MyUpload_Product = new BuildingProduits[64];
+            BuildingProduits[] MyUpload_Product = new BuildingProduits[Form4.G_Const_NbProdInTab];
 
-            for (int k = 0; k < 64; k++)
+            for (int k = 0; k < Form4.G_Const_NbProdInTab; k++)
             {
                 MyUpload_Product[k] = new BuildingProduits();
-                for (int l = 0; l < 10; l++)
+                for (int l = 0; l < Form4.G_Const_NbChannelInTab; l++)
                 {
                     // Each entry gets ten channel slots, each with 30 parameter slots. Channel
                     // indices taken from the device or the catalogue must stay below 10, and a
                     // channel's parameters must fit in 30 slots.
-                    MyUpload_Product[k].Tab_KO[l].Tab_Param = new BuildingProduits.ParamBuildings[30];
+                    MyUpload_Product[k].Tab_KO[l].Tab_Param = new BuildingProduits.ParamBuildings[Form4.G_Const_NbParamInTab];
                 }
             }
 
