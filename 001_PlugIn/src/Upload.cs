@@ -21,15 +21,15 @@ namespace PlugIn
         /// These lists are separate from the same-named MT lists that Init_TableProduct fills.
         /// </summary>
         public static MT.MT_produit MyUpload_Product = new MT.MT_produit();
-        public static List<MT.MT_KO> Kos = new List<MT.MT_KO>(8);
-        public static List<MT.MT_Param> Params_KO1 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO2 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO3 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO4 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO5 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO6 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO7 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO8 = new List<MT.MT_Param>(30);
+        public static List<MT.MT_KO> Kos = new List<MT.MT_KO>(MT.MAX_KO);
+        public static List<MT.MT_Param> Params_KO1 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO2 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO3 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO4 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO5 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO6 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO7 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO8 = new List<MT.MT_Param>(MT.MAX_PARAM);
         private static ProgressForm MyForm_Progress;
 
         /// <summary>
@@ -72,7 +72,7 @@ namespace PlugIn
         public static void Init_TableProduct()
         {
             //Allocation des tableaux de Params MT suivant le nb ko en KO Max = 8
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < MT.MAX_PARAM; i++)
             {
                 MT.Params_KO1.Add(new MT.MT_Param());
                 MT.Params_KO2.Add(new MT.MT_Param());
@@ -84,7 +84,7 @@ namespace PlugIn
                 MT.Params_KO8.Add(new MT.MT_Param());
             }
 
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < MT.MAX_KO; i++)
                 MT.Kos.Add(new MT.MT_KO());
 
             MT.My_Product.Kos = MT.Kos;

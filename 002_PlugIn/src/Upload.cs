@@ -13,15 +13,15 @@ namespace PlugIn
     internal class Upload
     {
         public static MT.MT_produit MyUpload_Product;
-        public static List<MT.MT_KO> Kos = new List<MT.MT_KO>(8);
-        public static List<MT.MT_Param> Params_KO1 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO2 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO3 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO4 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO5 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO6 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO7 = new List<MT.MT_Param>(30);
-        public static List<MT.MT_Param> Params_KO8 = new List<MT.MT_Param>(30);
+        public static List<MT.MT_KO> Kos = new List<MT.MT_KO>(MT.MAX_KO);
+        public static List<MT.MT_Param> Params_KO1 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO2 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO3 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO4 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO5 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO6 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO7 = new List<MT.MT_Param>(MT.MAX_PARAM);
+        public static List<MT.MT_Param> Params_KO8 = new List<MT.MT_Param>(MT.MAX_PARAM);
         private static ProgressForm MyForm_Progress;
         public static int FlagProgressBar1;
         public static int FlagProgressBar2;
@@ -61,7 +61,7 @@ namespace PlugIn
         /// </summary>
         public static void Init_TableProduct()
         {
-            for (int i = 0; i < 30; i++)
+            for (int i = 0; i < MT.MAX_PARAM; i++)
             {
                 MT.Params_KO1.Add(new MT.MT_Param());
                 MT.Params_KO2.Add(new MT.MT_Param());
@@ -74,7 +74,7 @@ namespace PlugIn
             }
 
             // The eight placeholders make indices 0–7 exist for the assignments below.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < MT.MAX_KO; i++)
                 MT.Kos.Add(new MT.MT_KO());
 
             MT.My_Product.Kos = MT.Kos;
