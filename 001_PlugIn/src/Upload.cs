@@ -489,7 +489,7 @@ namespace PlugIn
                                 // from the catalogue defaults.
                                 if ((BP[indexBuilding].nb_KO != 0) && ((Flag_KO & 2) != 0)) // Il y a des KO + flag description KO
                                 {
-                                    for (ushort Upload_Progress = 0; Upload_Progress < BP[indexBuilding].nb_KO; Upload_Progress++)
+                                    for (ushort index_KO = 0; index_KO < BP[indexBuilding].nb_KO; index_KO++)
                                     {
                                         try
                                         {
@@ -502,7 +502,7 @@ namespace PlugIn
                                             // Bytes 0-1 are the KO code, byte 2 is the descriptor
                                             // that indexes Tab_KO, and byte 3 is the parameter
                                             // count.
-                                            TableForRead = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADR_BUILD, (uint)address + (uint)(Upload_Progress * 65), 7);
+                                            TableForRead = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADR_BUILD, (uint)address + (uint)(index_KO * 65), 7);
 
                                             ObjectDescriptor = TableForRead[2];
 
@@ -515,7 +515,7 @@ namespace PlugIn
                                             // Parameters are (number, selected value) byte pairs
                                             // starting 5 bytes into the KO record, so nb_param_KO
                                             // pairs take nb_param_KO*2 bytes.
-                                            TableForRead = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADR_BUILD, (uint)(address + (Upload_Progress * 65) + 5), (uint)(nb_param_KO * 2));
+                                            TableForRead = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADR_BUILD, (uint)(address + (index_KO * 65) + 5), (uint)(nb_param_KO * 2));
 
                                             int search = 0;
                                             //Controle si le KO et decrit dans la BDDXML

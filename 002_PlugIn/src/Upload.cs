@@ -570,15 +570,15 @@ namespace PlugIn
                                         if (MyUpload_Product[j].nb_KO != 0 && (IndicePlugIn & 2) != 0)
                                         {
                                             // ******** start reading the repertory for channels **********
-                                            for (ushort iprog = 0; iprog < MyUpload_Product[j].nb_KO; iprog++)
+                                            for (ushort iKO = 0; iKO < MyUpload_Product[j].nb_KO; iKO++)
                                             {
                                                 // Each channel record is 0x41 = 65 bytes apart. A
-                                                // base of 0x200 and iprog 2 give 0x282.
+                                                // base of 0x200 and iKO 2 give 0x282.
                                                 try
                                                 {
                                                     int OpenErr = OpenConnection(Device);
 
-                                                    param = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADDRESS_SPACE_EEPROM, (uint)(ComFacultatif + iprog * 0x41), 7);
+                                                    param = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADDRESS_SPACE_EEPROM, (uint)(ComFacultatif + iKO * 0x41), 7);
                                                     // The channel index comes from the device byte and
                                                     // indexes Tab_KO directly. A value of 10 or more
                                                     // throws, which the catch below turns into status
@@ -594,7 +594,7 @@ namespace PlugIn
                                                     // The parameter pairs start at offset 5 of the
                                                     // record, two bytes each (number, value). Three
                                                     // pairs read 6 bytes.
-                                                    param = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADDRESS_SPACE_EEPROM, (uint)(ComFacultatif + iprog * 0x41 + 5), (uint)(nbKO * 2));
+                                                    param = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADDRESS_SPACE_EEPROM, (uint)(ComFacultatif + iKO * 0x41 + 5), (uint)(nbKO * 2));
 
                                                     // ******* Analyse if it is a known KO *******
                                                     int CodeKoFound = 0;
