@@ -629,14 +629,14 @@ namespace PlugIn
                                                     if (BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[j].Family == "DEP")
                                                     {
                                                         BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[j].Groupe = 255;
-                                                        int xxx = XML.XML_Get_Num_ParamObl_From_Num_ParamDep(BP[indexBuilding].indexXML, BP[indexBuilding].Tab_KO[ObjectDescriptor].indexXML, BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[j].NumParam);
+                                                        int index_OBL_parent = XML.XML_Get_Num_ParamObl_From_Num_ParamDep(BP[indexBuilding].indexXML, BP[indexBuilding].Tab_KO[ObjectDescriptor].indexXML, BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[j].NumParam);
 
                                                         for (int k1 = 0; k1 < nb_param_KO; k1++)
                                                         {
-                                                            if ((BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[k1].Family == "OBL") && (BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[k1].indexXML == xxx))
+                                                            if ((BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[k1].Family == "OBL") && (BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[k1].indexXML == index_OBL_parent))
                                                             {
                                                                 int val = BP[indexBuilding].Tab_KO[ObjectDescriptor].Tab_Param[k1].ValeurChoisie;
-                                                                int nb_param_dependant = XML.XML_Get_nombre_DependentParam_for_1_value(BP[indexBuilding].indexXML, BP[indexBuilding].Tab_KO[ObjectDescriptor].indexXML, xxx, val);
+                                                                int nb_param_dependant = XML.XML_Get_nombre_DependentParam_for_1_value(BP[indexBuilding].indexXML, BP[indexBuilding].Tab_KO[ObjectDescriptor].indexXML, index_OBL_parent, val);
                                                                 int numdep;
 
                                                                 if (nb_param_dependant != 0)
@@ -832,7 +832,7 @@ namespace PlugIn
 
                 if (myXMLparam.type == 1)   // type liste
                 {
-                    int valid;
+                    int nb_dep;
                     int nb_Value = XML.XML_Get_nombre_Value_ParamOblig(XML_index, Ind_KO_XML, i);  // recupère le nombre de valeur possible
 
                     for (int j = 0; j < nb_Value; j++)  // il faut trouver la valeur par défaut : va aussi chercher les paramètres dépendant pour l'afficher
@@ -848,10 +848,10 @@ namespace PlugIn
                             TP.Tab_KO[Index_Channel].Tab_Param[y].ValeurMax = myXMLvaleur.valeur_max;           // valeur maximum
                             TP.Tab_KO[Index_Channel].Tab_Param[y].ValeurMin = myXMLvaleur.valeur_min;           // valeur minimum
 
-                            valid = XML.XML_Get_nombre_DependentParam_for_1_value(XML_index, Ind_KO_XML, i, myXMLparam.Default_Value);
-                            TP.Tab_KO[Index_Channel].nb_ParamDep += valid;
+                            nb_dep = XML.XML_Get_nombre_DependentParam_for_1_value(XML_index, Ind_KO_XML, i, myXMLparam.Default_Value);
+                            TP.Tab_KO[Index_Channel].nb_ParamDep += nb_dep;
 
-                            for (int k = 0; k < valid; k++)
+                            for (int k = 0; k < nb_dep; k++)
                             {
                                 int val = XML.XML_Get_DependentParam_by_index(XML_index, Ind_KO_XML, i, j, k);
                                 myXMLparamDep = XML.XML_Get_DependentParam_by_num(XML_index, Ind_KO_XML, val);
