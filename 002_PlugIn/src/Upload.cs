@@ -307,7 +307,7 @@ namespace PlugIn
             Device = theDevice;
             _MForm = Mform;
             int rep;
-            uint pp = 0x1;
+            uint adresse = 0x1;
             byte[] masqu = new byte[1];
             byte[] value = new byte[1];
             value[0] = 0x0D;
@@ -319,7 +319,7 @@ namespace PlugIn
             WRITE_OPTIONS Options = new WRITE_OPTIONS();
             Options = WRITE_OPTIONS.WO_NORMAL;
 
-            rep = Write_Memory(ESpace, pp, value, masqu, Options);
+            rep = Write_Memory(ESpace, adresse, value, masqu, Options);
             return rep;
         }
 
@@ -363,7 +363,7 @@ namespace PlugIn
 
             int NbProduit = 0;
             int ComFacultatif = 0;
-            int nbKO = 0;
+            int nbParamKO = 0;
             int j = -1;
             int IndicePlugIn;
             int i;
@@ -590,11 +590,11 @@ namespace PlugIn
                                                     MyUpload_Product[j].Tab_KO[indexChannel].CodeKO = (param[0] * 256 | param[1]);
                                                     MyUpload_Product[j].Tab_KO[indexChannel].channel = param[2];
                                                     MyUpload_Product[j].Tab_KO[indexChannel].indexMT = -1;
-                                                    nbKO = param[3];
+                                                    nbParamKO = param[3];
                                                     // The parameter pairs start at offset 5 of the
                                                     // record, two bytes each (number, value). Three
                                                     // pairs read 6 bytes.
-                                                    param = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADDRESS_SPACE_EEPROM, (uint)(ComFacultatif + iKO * 0x41 + 5), (uint)(nbKO * 2));
+                                                    param = _DeviceManagement.ReadMemory(ADDRESS_SPACE.ADDRESS_SPACE_EEPROM, (uint)(ComFacultatif + iKO * 0x41 + 5), (uint)(nbParamKO * 2));
 
                                                     // ******* Analyse if it is a known KO *******
                                                     int CodeKoFound = 0;
@@ -629,9 +629,9 @@ namespace PlugIn
                                                         int NumGroupe = 1;
                                                         int compt_OBL = 0;
                                                         int compt_DEP = 0;
-                                                        int PosAff_DEP = 0;
+                                                        int PosAff_Param = 0;
 
-                                                        for (int ip = 0; ip < nbKO; ip++)
+                                                        for (int ip = 0; ip < nbParamKO; ip++)
                                                         {
                                                             // Parameters are stored in the order the device
                                                             // lists them. Each accepted OBL gets the next group
@@ -662,9 +662,9 @@ namespace PlugIn
                                                                     {
                                                                         // The slot is the count accepted so far, so OBL and
                                                                         // DEP entries are packed with no gaps.
-                                                                        PosAff_DEP = compt_OBL + compt_DEP;
+                                                                        PosAff_Param = compt_OBL + compt_DEP;
 
-                                                                        MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].Family = "DEP";
+                                                                        MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].Family = "DEP";
                                                                         // When bit 1 of Management_Flag is set, the device
                                                                         // value is ignored and the catalogue default is used
                                                                         // instead.
@@ -686,10 +686,10 @@ namespace PlugIn
                                                                 parametre = XML.XML_Get_Param_Obligatoire(MyUpload_Product[j].indexXML, MyUpload_Product[j].Tab_KO[indexChannel].indexXML, indgen);
                                                                 if ((MyUpload_Product[j].Ver_Soft >= parametre.FromVersion) & (MyUpload_Product[j].Ver_Soft <= parametre.ToVersion))
                                                                 {
-                                                                    PosAff_DEP = compt_OBL + compt_DEP;
+                                                                    PosAff_Param = compt_OBL + compt_DEP;
 
-                                                                    MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].Family = "OBL";
-                                                                    MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].Groupe = NumGroupe;
+                                                                    MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].Family = "OBL";
+                                                                    MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].Groupe = NumGroupe;
                                                                     NumGroupe++;
                                                                     if ((parametre.Management_Flag & 0x2) != 0)
                                                                     {
@@ -712,21 +712,21 @@ namespace PlugIn
                                                             // parameter.
                                                             if (indgen != -1)
                                                             {
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].Aide = parametre.Aide;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].Description = parametre.description;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].GrpAddrRef = parametre.GrpAddrRef;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].indexPosAff = -1;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].indexXML = indgen;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].NumParam = parametre.numero;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].Type = parametre.type;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].FromVersion = parametre.FromVersion;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].ToVersion = parametre.ToVersion;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].M_Flag = parametre.Management_Flag;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].Aide = parametre.Aide;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].Description = parametre.description;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].GrpAddrRef = parametre.GrpAddrRef;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].indexPosAff = -1;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].indexXML = indgen;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].NumParam = parametre.numero;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].Type = parametre.type;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].FromVersion = parametre.FromVersion;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].ToVersion = parametre.ToVersion;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].M_Flag = parametre.Management_Flag;
 
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].ValeurChoisie = value_param;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].ValeurDescription = valeur.description;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].ValeurMax = valeur.valeur_max;
-                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_DEP].ValeurMin = valeur.valeur_min;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].ValeurChoisie = value_param;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].ValeurDescription = valeur.description;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].ValeurMax = valeur.valeur_max;
+                                                                MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[PosAff_Param].ValeurMin = valeur.valeur_min;
                                                             }
 
                                                         }
@@ -745,7 +745,7 @@ namespace PlugIn
                                                                 MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[dp].Groupe = 255;
                                                                 int MyOblPar = XML.XML_Get_Num_ParamObl_From_Num_ParamDep(MyUpload_Product[j].indexXML, MyUpload_Product[j].Tab_KO[indexChannel].indexXML, MyUpload_Product[j].Tab_KO[indexChannel].Tab_Param[dp].NumParam);
                                                                 //'search the parent one (OBL)
-                                                                for (int OBL = 0; OBL < nbKO; OBL++)
+                                                                for (int OBL = 0; OBL < nbParamKO; OBL++)
                                                                 {
                                                                     // The parent is found by matching the OBL's
                                                                     // catalogue index to the one the catalogue gives for
