@@ -233,12 +233,12 @@ namespace PlugIn
 			lab_KO_nbParamO.Text = Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].nb_ParamObl);
 			lab_KO_channel.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].channel);
 			// on regle les combo box  
-			Int16 num2 = Convert.ToInt16(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].nb_ParamDep+	Form4.Tab_Produits[num_prod].Tab_KO[num_KO].nb_ParamObl);
+			Int16 nb_param = Convert.ToInt16(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].nb_ParamDep+	Form4.Tab_Produits[num_prod].Tab_KO[num_KO].nb_ParamObl);
 
 			cb_NumParam.Items.Clear();
 			listBoxPar.Items.Clear();
 			
-			for (int num = 0; num < num2; num++) 
+			for (int num = 0; num < nb_param; num++) 
 			{
 				cb_NumParam.Items.Add(num);
 				// on remplie la liste des paramètres
@@ -258,11 +258,11 @@ namespace PlugIn
 				listBoxPar.Items.Add(str0);
 				
 			}
-			lab_NbParam.Text =	Convert.ToString(num2);
+			lab_NbParam.Text =	Convert.ToString(nb_param);
 			// The parameter list was just cleared, so this always raises
 			// cb_NumParam_SelectedIndexChanged. A channel with no parameters leaves no item 0 to
 			// select, so nothing is selected then.
-			if (num2!=0) cb_NumParam.SelectedIndex =0;
+			if (nb_param!=0) cb_NumParam.SelectedIndex =0;
 			
 		}
 		#endregion
