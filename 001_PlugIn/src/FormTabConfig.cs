@@ -65,7 +65,7 @@ namespace PlugIn
 		private System.Windows.Forms.ComboBox cb_NumParam;
 		private System.Windows.Forms.Label lab_NbParam;
 		private System.Windows.Forms.Label label17;
-		private System.Windows.Forms.Label label15;
+		private System.Windows.Forms.Label lab_Par_GrpAddRef;
 		private System.Windows.Forms.Label lab_Par_Vmax;
 		private System.Windows.Forms.Label lab_Par_Vmin;
 		private System.Windows.Forms.Label lab_Par_Vdescrip;
@@ -80,7 +80,7 @@ namespace PlugIn
 		private System.Windows.Forms.Label lab_Par_numpar;
 		private System.Windows.Forms.Label lab_Par_Design;
 		private System.Windows.Forms.Label label38;
-		private System.Windows.Forms.Label lab_Par_GrpAddRef;
+		private System.Windows.Forms.Label label39;
 		private System.Windows.Forms.Label label40;
 		private System.Windows.Forms.Label label41;
 		private System.Windows.Forms.Label label42;
@@ -287,7 +287,7 @@ namespace PlugIn
 			lab_Par_Family.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].Family);
 			lab_Par_FVersion.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].FromVersion );
 			lab_Par_groupe.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].Groupe);
-			label15.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].GrpAddrRef);
+			lab_Par_GrpAddRef.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].GrpAddrRef);
 			lab_Par_IdXML.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].indexXML);
 			lab_Par_Mflag.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].M_Flag);
 			lab_Par_numpar.Text= Convert.ToString(Form4.Tab_Produits[num_prod].Tab_KO[num_KO].Tab_Param[num_param].NumParam);
@@ -428,7 +428,7 @@ namespace PlugIn
 			this.cb_NumParam = new System.Windows.Forms.ComboBox();
 			this.lab_NbParam = new System.Windows.Forms.Label();
 			this.label17 = new System.Windows.Forms.Label();
-			this.label15 = new System.Windows.Forms.Label();
+			this.lab_Par_GrpAddRef = new System.Windows.Forms.Label();
 			this.lab_Par_Vmax = new System.Windows.Forms.Label();
 			this.lab_Par_Vmin = new System.Windows.Forms.Label();
 			this.lab_Par_Vdescrip = new System.Windows.Forms.Label();
@@ -443,7 +443,7 @@ namespace PlugIn
 			this.lab_Par_numpar = new System.Windows.Forms.Label();
 			this.lab_Par_Design = new System.Windows.Forms.Label();
 			this.label38 = new System.Windows.Forms.Label();
-			this.lab_Par_GrpAddRef = new System.Windows.Forms.Label();
+			this.label39 = new System.Windows.Forms.Label();
 			this.label40 = new System.Windows.Forms.Label();
 			this.label41 = new System.Windows.Forms.Label();
 			this.label42 = new System.Windows.Forms.Label();
@@ -996,16 +996,16 @@ namespace PlugIn
 			this.label17.Text = "Nombre de Param";
 			this.label17.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// label15
+			// lab_Par_GrpAddRef
 			// 
-			this.label15.BackColor = System.Drawing.Color.PaleGreen;
-			this.label15.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.label15.Location = new System.Drawing.Point(575, 274);
-			this.label15.Name = "label15";
-			this.label15.Size = new System.Drawing.Size(140, 18);
-			this.label15.TabIndex = 81;
-			this.label15.Text = "00";
-			this.label15.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.lab_Par_GrpAddRef.BackColor = System.Drawing.Color.PaleGreen;
+			this.lab_Par_GrpAddRef.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.lab_Par_GrpAddRef.Location = new System.Drawing.Point(575, 274);
+			this.lab_Par_GrpAddRef.Name = "lab_Par_GrpAddRef";
+			this.lab_Par_GrpAddRef.Size = new System.Drawing.Size(140, 18);
+			this.lab_Par_GrpAddRef.TabIndex = 81;
+			this.lab_Par_GrpAddRef.Text = "00";
+			this.lab_Par_GrpAddRef.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// lab_Par_Vmax
 			// 
@@ -1160,15 +1160,15 @@ namespace PlugIn
 			this.label38.Text = "Aide";
 			this.label38.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// lab_Par_GrpAddRef
+			// label39
 			// 
-			this.lab_Par_GrpAddRef.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.lab_Par_GrpAddRef.Location = new System.Drawing.Point(495, 274);
-			this.lab_Par_GrpAddRef.Name = "lab_Par_GrpAddRef";
-			this.lab_Par_GrpAddRef.Size = new System.Drawing.Size(80, 18);
-			this.lab_Par_GrpAddRef.TabIndex = 66;
-			this.lab_Par_GrpAddRef.Text = "GrpAddrRef";
-			this.lab_Par_GrpAddRef.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.label39.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.label39.Location = new System.Drawing.Point(495, 274);
+			this.label39.Name = "label39";
+			this.label39.Size = new System.Drawing.Size(80, 18);
+			this.label39.TabIndex = 66;
+			this.label39.Text = "GrpAddrRef";
+			this.label39.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// label40
 			// 
@@ -1330,7 +1330,7 @@ namespace PlugIn
 			this.Controls.Add(this.listBoxValue);
 			this.Controls.Add(this.lab_Par_aide);
 			this.Controls.Add(this.label53);
-			this.Controls.Add(this.label15);
+			this.Controls.Add(this.lab_Par_GrpAddRef);
 			this.Controls.Add(this.lab_Par_Vmax);
 			this.Controls.Add(this.lab_Par_Vmin);
 			this.Controls.Add(this.lab_Par_Vdescrip);
@@ -1345,7 +1345,7 @@ namespace PlugIn
 			this.Controls.Add(this.lab_Par_numpar);
 			this.Controls.Add(this.lab_Par_Design);
 			this.Controls.Add(this.label38);
-			this.Controls.Add(this.lab_Par_GrpAddRef);
+			this.Controls.Add(this.label39);
 			this.Controls.Add(this.label40);
 			this.Controls.Add(this.label41);
 			this.Controls.Add(this.label42);
