@@ -419,7 +419,7 @@ namespace PlugIn
                                             if (Param_UID == valASCII)                          // Param ETS = Param fichier
                                             {
                                                 valASCII = Convert.ToInt32(SplitString[1]);     // lire la valeur 
-                                                device_param.Value = (Object)valASCII;          // l'affecter au param ETS
+                                                device_param.Value = valASCII;          // l'affecter au param ETS
                                             }
                                         }
                                     }
