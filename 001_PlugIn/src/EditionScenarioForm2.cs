@@ -1531,13 +1531,6 @@ namespace PlugIn
 
                                 }
                             }
-                            NumProduit = XML.XML_Get_nombre_produit();
-                            XML.XML_Produit MonProduit;
-                            MonProduit = new XML.XML_Produit();
-                            for (cnt = 0; cnt < NumProduit; cnt++)
-                            {
-                                MonProduit = XML.XML_Get_product(cnt);
-                            }
                         }
                         else
                         {
