@@ -42,9 +42,9 @@ namespace PlugIn
                     //-----------------------------------------------------
                     //Mise à jour de la Table des produits
                     Thread LoopThread = new Thread(ThreadLoop); // On crée un nouveau thread
-                    // Set before the progress thread starts and kept until 278. Add, Delete,
-                    // Upload, ModifID and ModifRef act only in "TREE", and RAJ_MyClavierVirtuel
-                    // disables buttons 0 to 5 in any other state.
+                    // Set before the progress thread starts and kept until the save ends. Add,
+                    // Delete, Upload, ModifID and ModifRef act only in "TREE", and
+                    // RAJ_MyClavierVirtuel disables buttons 0 to 5 in any other state.
                     G_Str_Etape = "SAVE";
                     LoopThread.Start(); // * On le démarre
                     FlagProgressBar1 = 1;
@@ -87,8 +87,8 @@ namespace PlugIn
                                 if (Tab_Produits[i].Status_Efface == true && (Tab_Produits[i].Status_XML & 3) != 1)
                                 {
                                     // An indexMT of -1 marks a product that is not yet in the
-                                    // database (see 229). Such a product is only dropped from the
-                                    // table.
+                                    // database (new products are added with it below). Such a product is
+                                    // only dropped from the table.
                                     if (Tab_Produits[i].indexMT != -1)
                                         PlugInSubs.MT_KillProduit_ParIndex(Tab_Produits[i].indexMT, _theDevice, true);
 
@@ -553,8 +553,8 @@ namespace PlugIn
             string[] ButsText = new string[3];
             string[] LabText = new string[3];
 
-            // rep stays 0 when AvecSynchro is false. The TimeOut test at 592 then depends only on
-            // the upload result.
+            // rep stays 0 when AvecSynchro is false. The TimeOut test after the upload then
+            // depends only on the upload result.
             int rep = 0;
             if (G_Str_Etape == "TREE")
             {
@@ -622,7 +622,7 @@ namespace PlugIn
                         rep = Upload.Send_Ordre_Synchro(_theDevice, this);
                         // The wait and poll run only when the synchro order did not time out and
                         // a device manager could be made (code 1: none, nothing to poll). A
-                        // timeout is reported after the upload at 592.
+                        // timeout is reported after the upload.
                         if ((rep != (int)ReturnValue.TimeOut) && (rep != 1))
                         {
                             int tmp = 0;
