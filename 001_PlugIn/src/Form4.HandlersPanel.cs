@@ -301,7 +301,7 @@ namespace PlugIn
                 string Local_String;
 
                 Local_String = System.Convert.ToString(Tab_CPT[0]);
-                // Counts are zero-padded, e.g. 5 products against a limit of 64 shows "05/64".
+                // Counts are zero-padded, e.g. 5 products against a limit of 32 shows "05/32".
                 Local_String = Local_String.PadLeft(2, '0');
                 Local_String = Local_String + "/" + System.Convert.ToString(G_Const_NbProdUsed);
 
