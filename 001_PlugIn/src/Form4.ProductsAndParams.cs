@@ -22,7 +22,7 @@ namespace PlugIn
         /// </summary>
         public void Delay(Int16 Value)
         {
-            int XX = 0;
+            int NbBoucles = 0;
             int OldSeconde = 0;
             int Seconde = 0;
             int diffSeconde = 0;
@@ -42,12 +42,12 @@ namespace PlugIn
             while (diffSeconde < Value)
             {
 
-                XX++;
+                NbBoucles++;
                 // The progress bar advances once every 10000 loop passes and wraps from 100 back
                 // to 0.
-                if (XX > 10000)
+                if (NbBoucles > 10000)
                 {
-                    XX = 0;
+                    NbBoucles = 0;
 
                     progressBarSynchro.Value += 1;
                     if (progressBarSynchro.Value > 99)
